@@ -1,0 +1,10 @@
+namespace MemberManager.MemberPortal.Client.Services.Interfaces;
+
+public interface IAnnouncementsClientAuthorized
+{
+    Task<List<MemberPortalAnnouncementListItem>> GetAnnouncementsForJobRequestsPageAsync();
+
+    Task<List<MemberPortalAnnouncementListItem>> GetAnnouncementsForHomePageAsync();
+
+    Task<List<MemberPortalAnnouncementListItem>> GetAllAnnouncementsAsync();
+}

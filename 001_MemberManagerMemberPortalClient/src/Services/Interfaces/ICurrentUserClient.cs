@@ -1,0 +1,6 @@
+namespace MemberManager.MemberPortal.Client.Services.Interfaces;
+
+public interface ICurrentUserClient
+{
+    Task<ChangePasswordModel> UpdateCurrentUserPasswordAsync(ChangePasswordModel model);
+}

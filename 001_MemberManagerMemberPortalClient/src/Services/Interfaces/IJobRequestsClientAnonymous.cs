@@ -1,0 +1,8 @@
+namespace MemberManager.MemberPortal.Client.Services.Interfaces;
+
+public interface IJobRequestsClientAnonymous
+{
+    Task<AvailableJobRequestModel> GetJobRequestsAsync();
+
+    Task<JobRequestBiddingStatusModel> GetJobRequestStatusAsync();
+}

@@ -1,0 +1,6 @@
+namespace MemberManager.MemberPortal.Client.Services.Interfaces;
+
+public interface IMemberPortalDocumentClientAnonymous
+{
+    Task<List<MemberPortalDocumentDto>> GetMemberPortalDocumentsAsync();
+}

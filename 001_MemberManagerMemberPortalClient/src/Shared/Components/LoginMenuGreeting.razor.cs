@@ -1,0 +1,6 @@
+namespace MemberManager.MemberPortal.Client.Shared.Components
+{
+    public partial class LoginMenuGreeting : MemberPortalComponentBase
+    {
+    }
+}
