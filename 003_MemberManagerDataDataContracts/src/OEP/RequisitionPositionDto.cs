@@ -27,10 +27,10 @@ public class RequisitionPositionDto : AuditInformationDtoBase
     /// <summary>
     /// Required only while IsShopPosition is false; ignored for shop positions.
     /// </summary>
-    [RequiredIf(propertyName: nameof(IsShopPosition), dependentPropertyValue: false, ErrorMessage = "Field Position Type is required")]
+    [RequiredIf(propertyName: nameof(IsShopPosition), comparisonValue: false, ErrorMessage = "Field Position Type is required")]
     public int? FieldPositionTypeId { get; set; }
 
-    [RequiredIf(propertyName: nameof(IsShopPosition), dependentPropertyValue: true, ErrorMessage = "Shop Position Type is required")]
+    [RequiredIf(propertyName: nameof(IsShopPosition), comparisonValue: true, ErrorMessage = "Shop Position Type is required")]
     public int? ShopPositionTypeId { get; set; }
 
     /// <summary>

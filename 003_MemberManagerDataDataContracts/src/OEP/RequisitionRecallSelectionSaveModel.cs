@@ -18,9 +18,9 @@ public class RequisitionRecallSelectionSaveModel
     /// <summary>
     /// Each rule fires when the other id is null, so both null fails twice and both set passes.
     /// </summary>
-    [RequiredIf(propertyName: nameof(RequisitionRecallSelectionSaveModel.ShopPositionId), dependentPropertyValue: null, ErrorMessage = "You must specify a field position if no shop position is specified")]
+    [RequiredIf(propertyName: nameof(RequisitionRecallSelectionSaveModel.ShopPositionId), comparisonValue: null, ErrorMessage = "You must specify a field position if no shop position is specified")]
     public int? FieldPositionId { get; set; }
 
-    [RequiredIf(propertyName: nameof(RequisitionRecallSelectionSaveModel.FieldPositionId), dependentPropertyValue: null, ErrorMessage = "You must specify a shop position if no field position is specified")]
+    [RequiredIf(propertyName: nameof(RequisitionRecallSelectionSaveModel.FieldPositionId), comparisonValue: null, ErrorMessage = "You must specify a shop position if no field position is specified")]
     public int? ShopPositionId { get; set; }
 }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MemberManager.Common;
 
 namespace MemberManager.Data.DataContracts.Person;
 

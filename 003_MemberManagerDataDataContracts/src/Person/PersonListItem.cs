@@ -1,4 +1,5 @@
 using System.Text.Json.Serialization;
+using MemberManager.Common;
 
 namespace MemberManager.Data.DataContracts.Person;
 

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using MemberManager.Common;
 
 namespace MemberManager.Data.DataContracts.Person;
 

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using MemberManager.Common.Annotations;
+using MemberManager.Common;
 
 namespace MemberManager.Data.DataContracts.Person;
 

@@ -54,7 +54,7 @@ public class PersonRetirementDto : AuditInformationDtoBase
 	/// same day is allowed.
 	/// </summary>
 	[Display(Name = "Retirement Card Sent to Member")]
-	[DateTimeEqualOrLaterThanOtherDateTime(propertyName: nameof(RetirementCardReceivedFromKansasDate))]
+	[DateTimeEqualOrLaterThanOtherDateTime(otherProperty: nameof(RetirementCardReceivedFromKansasDate))]
 	public DateOnly? RetirementCardSentToMemberDate { get; set; }
 
 	[StringLength(400)]

@@ -41,7 +41,7 @@ public class PersonSickLeaveDto : AuditInformationDtoBase
 	/// day.
 	/// </summary>
 	[Display(Name = "Long Term Start Date")]
-	[DateTimeLaterThanOtherDateTime(propertyName: nameof(ShortTermSickLeaveStartDate))]
+	[DateTimeLaterThanOtherDateTime(otherProperty: nameof(ShortTermSickLeaveStartDate))]
 	public DateOnly? LongTermSickLeaveStartDate { get; set; }
 
 	public int? CurrentDeathAssessmentAsOfStartingLongTermSickLeave { get; set; }
@@ -56,7 +56,7 @@ public class PersonSickLeaveDto : AuditInformationDtoBase
 	/// Also strictly after the short term start; the actual return date has no such check.
 	/// </summary>
 	[Display(Name = "Projected Return to Work Date")]
-	[DateTimeLaterThanOtherDateTime(propertyName: nameof(ShortTermSickLeaveStartDate))]
+	[DateTimeLaterThanOtherDateTime(otherProperty: nameof(ShortTermSickLeaveStartDate))]
 	public DateOnly? ProjectedReturnToWorkDate { get; set; }
 
 	[Display(Name = "Actual Return to Work Date")]

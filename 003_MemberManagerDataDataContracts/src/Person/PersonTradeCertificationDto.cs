@@ -26,7 +26,7 @@ public class PersonTradeCertificationDto : AuditInformationDtoBase
 	public DateOnly? IssueDate { get; set; }
 
 	[Display(Name = "Expiry Date")]
-	[DateTimeLaterThanOtherDateTime(propertyName: nameof(IssueDate), ErrorMessage = "The Expiry Date must be later than the Issue Date")]
+	[DateTimeLaterThanOtherDateTime(otherProperty: nameof(IssueDate), ErrorMessage = "The Expiry Date must be later than the Issue Date")]
 	public DateOnly? ExpiryDate { get; set; }
 
 	public Guid? StoredDocumentId { get; set; }

@@ -49,7 +49,7 @@ public class PersonTransferOutDto : SoftDeleteAuditInformationDtoBase
 	public Guid? TransferLetterStoredDocumentId { get; set; }
 
 	[Display(Name = "Transfer Letter")]
-	[RequiredIfOtherPropertyHasValue(propertyName: nameof(TransferDate), ErrorMessage = "The Transfer Letter is required because a Transfer Date has been set.")]
+	[RequiredIfOtherPropertyHasValue(otherProperty: nameof(TransferDate), ErrorMessage = "The Transfer Letter is required because a Transfer Date has been set.")]
 	public MemberManager.Common.StoredDocumentDto? TransferLetterStoredDocument { get; set; }
 
 

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace MemberManager.Data.DataContracts.SearchCriteria;
 
 /// <summary>

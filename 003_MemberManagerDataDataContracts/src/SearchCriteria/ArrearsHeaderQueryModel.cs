@@ -1,4 +1,5 @@
 using MemberManager.Common.Annotations;
+using System.ComponentModel.DataAnnotations;
 
 namespace MemberManager.Data.DataContracts.SearchCriteria;
 

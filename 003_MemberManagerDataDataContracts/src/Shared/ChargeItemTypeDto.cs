@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
 using MemberManager.Common.Annotations;
-using MemberManager.Data.DataContracts.Shared.Services;
 
 using Newtonsoft.Json;
 

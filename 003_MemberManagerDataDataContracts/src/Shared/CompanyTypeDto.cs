@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 
-using MemberManager.Data.DataContracts.Shared.Services;
 
 using Newtonsoft.Json;
 

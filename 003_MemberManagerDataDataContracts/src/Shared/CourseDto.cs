@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 
-using MemberManager.Data.DataContracts.Shared.Services;
 
 namespace MemberManager.Data.DataContracts.Shared;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using MemberManager.Data.DataContracts.Shared.Services;
 
 namespace MemberManager.Data.DataContracts.Shared;
 

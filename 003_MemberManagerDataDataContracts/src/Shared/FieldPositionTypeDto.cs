@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 
-using MemberManager.Data.DataContracts.Shared.Services;
 
 using Newtonsoft.Json;
 

@@ -1,4 +1,6 @@
 using MemberManager.Common.Annotations;
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
 
 namespace MemberManager.Data.DataContracts.Shared;
 

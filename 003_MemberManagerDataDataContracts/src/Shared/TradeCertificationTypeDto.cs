@@ -1,3 +1,6 @@
+using System.ComponentModel.DataAnnotations;
+using Newtonsoft.Json;
+
 namespace MemberManager.Data.DataContracts.Shared;
 
 /// <summary>

@@ -1,4 +1,5 @@
 using MemberManager.Common.Enums;
+using Newtonsoft.Json;
 
 namespace MemberManager.Data.DataContracts.Shared;
 

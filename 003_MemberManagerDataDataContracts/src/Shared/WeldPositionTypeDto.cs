@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace MemberManager.Data.DataContracts.Shared;
 
 /// <summary>
