@@ -31,7 +31,7 @@ global using System.Text.Json;
 namespace MemberManager.Blazor.Shared
 {
     /// <inheritdoc cref="ComponentBase" />
-    public class _Imports : ComponentBase
+    public partial class _Imports
     {
     }
 }

@@ -74,7 +74,7 @@ namespace MemberManager.Blazor.Shared.Services
         }
         #endregion constructor
 
-        protected JsonConverter[] JsonConverters { get; }
+        protected Newtonsoft.Json.JsonConverter[] JsonConverters { get; }
 
         #region metods
 

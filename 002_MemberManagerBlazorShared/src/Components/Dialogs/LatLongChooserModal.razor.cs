@@ -3,6 +3,7 @@ using MemberManager.Blazor.Shared.Components.DisplayComponents;
 using MemberManager.Common.Spatial;
 using GoogleMapsComponents;
 using GoogleMapsComponents.Maps;
+using MouseEvent = GoogleMapsComponents.Maps.MouseEvent;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

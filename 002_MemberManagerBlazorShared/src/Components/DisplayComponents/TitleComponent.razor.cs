@@ -1,4 +1,3 @@
-using MemberManager.Blazor.Shared.Controllers;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;

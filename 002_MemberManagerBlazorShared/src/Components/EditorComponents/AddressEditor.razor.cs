@@ -232,7 +232,7 @@ public partial class AddressEditor : MemberManagerComponentBase
         var dataUri = FileUtils.ConvertFileDataToDataUri(imageData, "image/png");
 
         await DialogService.OpenAsync<ImageViewerModal>(
-            new Dictionary<string, object> { { "Base64Image", dataUri } }, fullWidth: false,
-            backdropClick: false);
+            new Dictionary<string, object> { { "Base64Image", dataUri } },
+            new DialogOptions { FullWidth = false, BackdropClick = false });
     }
 }

@@ -177,7 +177,7 @@ public class FileDragAndDropInput : MemberManagerComponentBase
                     DocumentSizeInBytes = file.Size
                 }},
                 {nameof(ImageViewerModal.Base64Image), FileUtils.ConvertFileDataToDataUri(fileBytes, "image/png")}
-            }, noHeader: false);
+            }, new DialogOptions { NoHeader = false });
             return;
         }
         

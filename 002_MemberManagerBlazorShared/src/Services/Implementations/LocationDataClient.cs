@@ -5,7 +5,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
-using MemberManager.Blazor.Shared.Constants;
+using static MemberManager.Blazor.Shared.Models.MemberManagerClientConstants;
 using MemberManager.Blazor.Shared.Exceptions;
 using MemberManager.Blazor.Shared.Services.Interfaces;
 using MemberManager.Common;

@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using RALVIRIA.Core.Exceptions;
-using MemberManager.Blazor.Shared.Constants;
+using static MemberManager.Blazor.Shared.Models.MemberManagerClientConstants;
 using MemberManager.Blazor.Shared.Models;
 using MemberManager.Blazor.Shared.Services.Interfaces;
 using MemberManager.Common;
