@@ -8,7 +8,6 @@ using Microsoft.JSInterop;
 using MemberManager.MemberPortal.Client;
 using MemberManager.MemberPortal.Client.Shared;
 using MudBlazor;
-using MemberManager.MemberPortal.Client.Options;
 using MemberManager.Blazor.Shared.Components.DisplayComponents;
 
 namespace MemberManager.MemberPortal.Client;
@@ -16,6 +15,6 @@ namespace MemberManager.MemberPortal.Client;
 /// <summary>
 /// _Imports.
 /// </summary>
-public class _Imports : ComponentBase
+public partial class _Imports
 {
 }

@@ -1,3 +1,5 @@
+using MemberManager.Data.DataContracts.Shared;
+
 namespace MemberManager.MemberPortal.Client.Extensions;
 
 public static class LookupsExtensions

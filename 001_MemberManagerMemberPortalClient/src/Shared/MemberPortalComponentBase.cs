@@ -1,5 +1,6 @@
 using BlazorApplicationInsights.Interfaces;
 using MemberManager.Blazor.Shared.Components;
+using MemberManager.Blazor.Shared.Components.DisplayComponents;
 using MemberManager.Blazor.Shared.Services.Interfaces;
 using MemberManager.Common;
 using MemberManager.Common.Services.Interfaces;
@@ -105,6 +106,19 @@ namespace MemberManager.MemberPortal.Client.Shared
 
             return;
         }
+
+        /// <summary>
+        /// Error content for a component's ErrorBoundary: the unhandled error display, whose
+        /// recover action clears the error and the loading state.
+        /// </summary>
+        protected RenderFragment RenderErrorContent(Exception exception) => builder =>
+        {
+            builder.OpenComponent<UnhandledErrorDisplay>(0);
+            builder.AddComponentParameter(1, "Exception", exception);
+            builder.AddComponentParameter(2, "IsModal", this is MemberPortalModalComponentBase);
+            builder.AddComponentParameter(3, "RecoveryAction", (Action)RecoverFromError);
+            builder.CloseComponent();
+        };
 
         protected void RedirectToHome()
         {

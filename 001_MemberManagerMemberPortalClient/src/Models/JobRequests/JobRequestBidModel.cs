@@ -1,3 +1,5 @@
+using MemberManager.Data.DataContracts.Web;
+
 namespace MemberManager.MemberPortal.Client.Models.JobRequests;
 
 public class JobRequestBidModel

@@ -1,3 +1,5 @@
+using MemberManager.Data.DataContracts.SearchCriteria;
+
 namespace MemberManager.MemberPortal.Client.Models.JobRequests;
 
 public class JobsAvailablePageStateModel

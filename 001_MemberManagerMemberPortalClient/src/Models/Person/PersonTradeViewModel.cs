@@ -1,3 +1,7 @@
+using System.ComponentModel.DataAnnotations;
+using MemberManager.Data.DataContracts.Person;
+using Microsoft.AspNetCore.Components.Forms;
+
 namespace MemberManager.MemberPortal.Client.Models.Person;
 
 public class PersonTradeViewModel

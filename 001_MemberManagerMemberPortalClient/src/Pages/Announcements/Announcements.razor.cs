@@ -1,3 +1,11 @@
+using MemberManager.Data.DataContracts.CMS;
+using MemberManager.MemberPortal.Client.Models;
+using MemberManager.MemberPortal.Client.Services.Interfaces;
+using MemberManager.MemberPortal.Client.Shared;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Components;
+using MudBlazor;
+
 namespace MemberManager.MemberPortal.Client.Pages.Announcements;
 
 [Authorize]

@@ -5,7 +5,6 @@ using MemberManager.Blazor.Shared.Components.DisplayComponents;
 using MemberManager.Data.DataContracts.CMS;
 using MemberManager.MemberPortal.Client.Shared;
 using MemberManager.Data.DataContracts.Shared;
-using MemberManager.MemberPortal.Client.Constants;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
 
 namespace MemberManager.MemberPortal.Client.Pages.Articles

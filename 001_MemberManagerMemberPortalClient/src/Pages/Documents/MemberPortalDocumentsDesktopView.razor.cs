@@ -103,7 +103,11 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                             __builder5.AddContent(35, global::MemberManager.Blazor.Shared.Extensions.LookupsExtensions.GetDocumentCategoryName(documentCategories, (int?)context.Grouping.Key
                             ));
                             __builder5.AddMarkupContent(36, "\r\n                            ");
-                            __Blazor.MemberManager.MemberPortal.Client.Pages.Documents.MemberPortalDocumentsDesktopView.TypeInference.CreateMudChip_0<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>(__builder5, 37, null, 38, global::MudBlazor.Variant.Outlined, 39, global::MudBlazor.Color.Primary, 40, global::MudBlazor.Size.Medium, 41, (Microsoft.AspNetCore.Components.RenderFragment)((__builder6) => {
+                            __builder5.OpenComponent<global::MudBlazor.MudChip<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>(37);
+                            __builder5.AddComponentParameter(38, "Variant", global::MudBlazor.Variant.Outlined);
+                            __builder5.AddComponentParameter(39, "Color", global::MudBlazor.Color.Primary);
+                            __builder5.AddComponentParameter(40, "Size", global::MudBlazor.Size.Medium);
+                            __builder5.AddAttribute(41, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder6) => {
                                 // This counts only the rows in this group, so the chip shows the
                                 // size of each category, not the whole list.
                                 __builder6.AddContent(42, context.Grouping.Count()
@@ -111,6 +115,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                                 __builder6.AddMarkupContent(43, " Documents\r\n                            ");
                             }
                             ));
+                            __builder5.CloseComponent();
                             __builder5.CloseElement();
                         }
                         ));

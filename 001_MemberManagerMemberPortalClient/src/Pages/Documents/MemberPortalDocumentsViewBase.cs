@@ -1,11 +1,8 @@
 using MemberManager.Blazor.Shared;
-using MemberManager.Blazor.Shared.Components.MudBlazorWrappers;
 using MemberManager.Blazor.Shared.Extensions;
-using MemberManager.Common.Settings;
 using MemberManager.Data.DataContracts.CMS;
 using MemberManager.Data.DataContracts.Events;
 using MemberManager.Data.DataContracts.Shared;
-using MemberManager.Data.DataContracts.SiteContent;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
 using MemberManager.MemberPortal.Client.Shared;
 using Microsoft.AspNetCore.Components;

@@ -48,7 +48,7 @@ public partial class PaymentViewer : MemberPortalComponentBase
         // When no client is injected, the empty placeholder payment stays in place.
         if (PaymentsClient is not null)
         {
-            model = await PaymentsClient.GetMyIncomingPaymentAsync(PaymentId);
+            model = await PaymentsClient.GetPaymentAsync(PaymentId);
         }
 
         // The base call comes after loading, so any base logic runs once this page's data is set.

@@ -15,6 +15,7 @@ using MemberManager.Blazor.Shared.Components.EditorComponents;
 using MemberManager.DataContracts;
 using MemberManager.MemberPortal.Client.Shared;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
+using MemberManager.MemberPortal.Client.Shared.Components;
 namespace MemberManager.MemberPortal.Client.Pages.Person;
 
 [Authorize()]
@@ -193,7 +194,7 @@ public class PersonCourseEditor : MemberPortalComponentBase
         // anything larger.
         if (file.Size >= MaximumFileSize)
         {
-            await DialogService.ShowMessageBox("File too large.", $"Only images or PDF files smaller than {FileUtils.ConvertFileSizeToHumanReadable(this.MaximumFileSize)} are accepted.", "OK");
+            await DialogService.ShowMessageBox("File too large.", $"Only images or PDF files smaller than {FileUtils.ConvertFileSizeToHumanReadable(MaximumFileSize)} are accepted.", "OK");
             return;
         }
 

@@ -49,7 +49,7 @@ public class RegistrantBasicDetails : MemberPortalComponentBase
 
     protected override async Task OnInitializedAsync()
     {
-        SetBreadcrumbs(new("Registration Profile", null, true));
+        SetBreadcrumbs(new BreadcrumbItem("Registration Profile", null, true));
 
         SetLoadingActive();
         // The lodge list and the profile load in parallel, and the two calls write separate

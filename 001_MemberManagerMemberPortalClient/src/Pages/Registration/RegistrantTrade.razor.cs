@@ -2,18 +2,13 @@ using System.Collections.Concurrent;
 
 using BlazorApplicationInsights;
 
-using MemberManager.Blazor.Shared.ApiClients;
 using MemberManager.Blazor.Shared.Exceptions;
 using MemberManager.Blazor.Shared.Extensions;
 using MemberManager.Common;
 using MemberManager.Data.DataContracts.Shared;
 using MemberManager.Data.DataContracts.Web;
-using MemberManager.MemberPortal.Client.Exceptions;
 using MemberManager.MemberPortal.Client.Extensions;
-using MemberManager.MemberPortal.Client.Managers;
-using MemberManager.MemberPortal.Client.NavData;
 using MemberManager.MemberPortal.Client.Services;
-using MemberManager.MemberPortal.Client.Services.ApiClients;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
 using MemberManager.MemberPortal.Client.Shared;
 

@@ -1,6 +1,7 @@
 using MemberManager.Blazor.Shared.Services;
 using MemberManager.Common.Configuration;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
+using static MemberManager.Blazor.Shared.Models.MemberManagerClientConstants;
 
 namespace MemberManager.MemberPortal.Client.Services.Implementations
 {

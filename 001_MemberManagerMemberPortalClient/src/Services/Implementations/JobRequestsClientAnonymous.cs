@@ -2,6 +2,7 @@ using MemberManager.Blazor.Shared.Services;
 using MemberManager.Common;
 using MemberManager.Data.DataContracts.Dispatch;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
+using static MemberManager.Blazor.Shared.Models.MemberManagerClientConstants;
 
 namespace MemberManager.MemberPortal.Client.Services.Implementations;
 

@@ -1,3 +1,5 @@
+using MemberManager.Common.Configuration;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface IConfigurationClient

@@ -1,3 +1,5 @@
+using MemberManager.Common;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface IImageClient

@@ -1,3 +1,5 @@
+using MemberManager.Data.DataContracts.Dispatch;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface IJobRequestsClient

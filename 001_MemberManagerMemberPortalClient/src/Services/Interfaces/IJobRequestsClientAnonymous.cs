@@ -1,3 +1,6 @@
+using MemberManager.Common;
+using MemberManager.Data.DataContracts.Dispatch;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface IJobRequestsClientAnonymous

@@ -1,3 +1,7 @@
+using MemberManager.Data.DataContracts.CMS;
+using MemberManager.Data.DataContracts.Company;
+using MemberManager.Data.DataContracts.Shared;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface ILookupsClient

@@ -1,4 +1,8 @@
 using MemberManager.MemberPortal.Client.Models.JobRequests;
+using MemberManager.Blazor.Shared.Services.Interfaces;
+using MemberManager.Common.Configuration;
+using MemberManager.Data.DataContracts.Person;
+using MemberManager.Data.DataContracts.Web;
 
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 

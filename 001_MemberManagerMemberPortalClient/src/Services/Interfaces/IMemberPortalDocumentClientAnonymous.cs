@@ -1,3 +1,5 @@
+using MemberManager.Data.DataContracts.CMS;
+
 namespace MemberManager.MemberPortal.Client.Services.Interfaces;
 
 public interface IMemberPortalDocumentClientAnonymous

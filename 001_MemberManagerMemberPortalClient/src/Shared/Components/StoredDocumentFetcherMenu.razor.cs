@@ -7,6 +7,7 @@ using MemberManager.Blazor.Shared;
 using MemberManager.Blazor.Shared.Extensions;
 using MemberManager.Common;
 using Microsoft.AspNetCore.Components;
+using MemberManager.Blazor.Shared.Components.Dialogs;
 
 namespace MemberManager.MemberPortal.Client.Shared.Components
 {

@@ -3,8 +3,6 @@ using MemberManager.Blazor.Shared.Extensions;
 using MemberManager.Blazor.Shared.Services.Interfaces;
 using MemberManager.Common;
 using MemberManager.Data.DataContracts.Person;
-using MemberManager.Data.DataContracts.Users;
-using MemberManager.Data.DataContracts.UserProfiles;
 using MemberManager.MemberPortal.Client.Services;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
 using MemberManager.MemberPortal.Client.Shared;

@@ -1,6 +1,7 @@
 using System.Linq;
 using MemberManager.MemberPortal.Client.Models.JobRequests;
 using Microsoft.AspNetCore.Components;
+using MemberManager.Data.DataContracts.Web;
 
 namespace MemberManager.MemberPortal.Client.Pages.JobRequests.JobRequestComponents
 {
@@ -16,11 +17,11 @@ namespace MemberManager.MemberPortal.Client.Pages.JobRequests.JobRequestComponen
             // OrderBy is a stable sort, so jobs with equal keys keep their current relative order.
             displayedJobRequests = sortBy switch
             {
-                nameof(AvailableJobListItem.CompanyName) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.CompanyName).ToList(),
-                nameof(AvailableJobListItem.WorksiteName) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem?.WorksiteName).ToList(),
-                nameof(AvailableJobListItem.StartDate) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.StartDate).ToList(),
-                nameof(AvailableJobListItem.Shift) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.Shift).ToList(),
-                nameof(AvailableJobListItem.JobRequestNumber) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.JobRequestNumber).ToList(),
+                nameof(MemberPortalAvailableJobListItem.CompanyName) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.CompanyName).ToList(),
+                nameof(MemberPortalAvailableJobListItem.WorksiteName) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem?.WorksiteName).ToList(),
+                nameof(MemberPortalAvailableJobListItem.StartDate) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.StartDate).ToList(),
+                nameof(MemberPortalAvailableJobListItem.Shift) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.Shift).ToList(),
+                nameof(MemberPortalAvailableJobListItem.JobRequestNumber) => displayedJobRequests.OrderBy(x => x.AvailableJobListItem.JobRequestNumber).ToList(),
                 _ => displayedJobRequests,
             };
         }

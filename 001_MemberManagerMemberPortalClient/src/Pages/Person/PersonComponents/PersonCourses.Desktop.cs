@@ -25,7 +25,7 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
 
         // A course id with no entry in Courses gives an empty name, so the row can still match on
         // other fields.
-        var courseName = Courses.FirstOrDefault(c => c.Id == element.CourseId)?.FullCourseName ?? string.Empty;
+        var courseName = Courses.FirstOrDefault(c => c.CourseId == element.CourseId)?.CourseName ?? string.Empty;
 
         if (courseName.Contains(PersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
@@ -50,9 +50,6 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
         if (providerName.Contains(PersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
-        if ((element.AdditionalComments ?? string.Empty).Contains(PersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
-            return true;
-
         return false;
     }
 
@@ -65,7 +62,7 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
         if (string.IsNullOrWhiteSpace(OtherPersonCourseSearchString))
             return true;
 
-        var courseName = Courses.FirstOrDefault(c => c.Id == element.CourseId)?.FullCourseName ?? string.Empty;
+        var courseName = Courses.FirstOrDefault(c => c.CourseId == element.CourseId)?.CourseName ?? string.Empty;
         if (courseName.Contains(OtherPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
@@ -84,9 +81,6 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
         if (providerName.Contains(OtherPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
-        if ((element.AdditionalComments ?? string.Empty).Contains(OtherPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
-            return true;
-
         return false;
     }
 
@@ -99,7 +93,7 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
         if (string.IsNullOrWhiteSpace(PendingPersonCourseSearchString))
             return true;
 
-        var courseName = Courses.FirstOrDefault(c => c.Id == element.CourseId)?.FullCourseName ?? string.Empty;
+        var courseName = Courses.FirstOrDefault(c => c.CourseId == element.CourseId)?.CourseName ?? string.Empty;
         if (courseName.Contains(PendingPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
@@ -118,7 +112,7 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
         if (providerName.Contains(PendingPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
-        if ((element.AdditionalComments ?? string.Empty).Contains(PendingPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
+        if ((element.RejectionComments ?? string.Empty).Contains(PendingPersonCourseSearchString, System.StringComparison.OrdinalIgnoreCase))
             return true;
 
         // Uses the same formatter as the submitted-date field on the card, so search text matches

@@ -1,5 +1,4 @@
 using MemberManager.Data.DataContracts.Company;
-using MemberManager.Data.DataContracts.Message;
 using MemberManager.Data.DataContracts.Person;
 using MemberManager.Data.DataContracts.Shared;
 using MemberManager.Data.DataContracts.Web;

@@ -5,11 +5,10 @@ using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using MemberManager.Blazor.Shared.Extensions;
 using MemberManager.Blazor.Shared.Components.DisplayComponents;
-using TypeInference = __Blazor.MemberManager.MemberPortal.Client.Pages.Person.PersonComponents.PersonCoursesDesktopView.TypeInference;
 
 namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
 {
-    public class PersonCoursesDesktopView : PersonCourseViewBase
+    public partial class PersonCoursesDesktopView : PersonCourseViewBase
     {
         /// <summary>
         /// Draws the member's tickets as three stacked grids: job-ready tickets, other tickets,
@@ -81,7 +80,9 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 __builder2.AddAttribute(29, "Columns", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     // Each row's course name is looked up by CourseId on every render. An id with
                     // no matching name shows blank because NullText is empty.
-                    TypeInference.CreateTemplateColumn_0<PersonCourseDto>(__builder3, 30, null, 31, "Course", 32, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(30);
+                    __builder3.AddComponentParameter(31, "Title", "Course");
+                    __builder3.AddAttribute(32, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -91,9 +92,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(36, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(37, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_1<PersonCourseDto>(__builder3, 38, null, 39, "Course Provider", 40, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(38);
+                    __builder3.AddComponentParameter(39, "Title", "Course Provider");
+                    __builder3.AddAttribute(40, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -117,13 +121,19 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                                 __builder4.CloseComponent();
                             }
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(49, "\r\n            ");
                     // A property column binds straight to TicketNumber, so the cell shows the raw
                     // string with no formatting.
-                    TypeInference.CreatePropertyColumn_2<PersonCourseDto, string>(__builder3, 50, null, 51, "Ticket #", 52, x => x.TicketNumber);
+                    __builder3.OpenComponent<PropertyColumn<PersonCourseDto, string>>(50);
+                    __builder3.AddComponentParameter(51, "Title", "Ticket #");
+                    __builder3.AddComponentParameter(52, "Property", (System.Linq.Expressions.Expression<System.Func<PersonCourseDto, string>>)(x => x.TicketNumber));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(53, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_3<PersonCourseDto>(__builder3, 54, null, 55, "Ticket Issued", 56, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(54);
+                    __builder3.AddComponentParameter(55, "Title", "Ticket Issued");
+                    __builder3.AddAttribute(56, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -137,9 +147,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(60, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(61, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_4<PersonCourseDto>(__builder3, 62, null, 63, "Ticket Expired", 64, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(62);
+                    __builder3.AddComponentParameter(63, "Title", "Ticket Expired");
+                    __builder3.AddAttribute(64, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -149,9 +162,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(68, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(69, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_5<PersonCourseDto>(__builder3, 70, null, 71, "Reimbursed", 72, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(70);
+                    __builder3.AddComponentParameter(71, "Title", "Reimbursed");
+                    __builder3.AddAttribute(72, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -164,9 +180,11 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(76, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(77, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_6<PersonCourseDto>(__builder3, 78, null, 79, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(78);
+                    __builder3.AddAttribute(79, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -178,7 +196,8 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(82, "StoredDocumentId", context.Item.StoredDocumentId);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                 }
                 ));
                 __builder2.CloseComponent();
@@ -232,7 +251,9 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 }
                 ));
                 __builder2.AddAttribute(110, "Columns", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
-                    TypeInference.CreateTemplateColumn_7<PersonCourseDto>(__builder3, 111, null, 112, "Course", 113, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(111);
+                    __builder3.AddComponentParameter(112, "Title", "Course");
+                    __builder3.AddAttribute(113, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -242,11 +263,14 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(117, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(118, "\r\n            ");
                     // The provider rule is the same as in the first grid: free-text name when
                     // IsOtherCourseProvider is set, otherwise a lookup by company id.
-                    TypeInference.CreateTemplateColumn_8<PersonCourseDto>(__builder3, 119, null, 120, "Course Provider", 121, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(119);
+                    __builder3.AddComponentParameter(120, "Title", "Course Provider");
+                    __builder3.AddAttribute(121, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -267,11 +291,17 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                                 __builder4.CloseComponent();
                             }
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(130, "\r\n            ");
-                    TypeInference.CreatePropertyColumn_9<PersonCourseDto, string>(__builder3, 131, null, 132, "Ticket #", 133, x => x.TicketNumber);
+                    __builder3.OpenComponent<PropertyColumn<PersonCourseDto, string>>(131);
+                    __builder3.AddComponentParameter(132, "Title", "Ticket #");
+                    __builder3.AddComponentParameter(133, "Property", (System.Linq.Expressions.Expression<System.Func<PersonCourseDto, string>>)(x => x.TicketNumber));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(134, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_10<PersonCourseDto>(__builder3, 135, null, 136, "Ticket Issued", 137, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(135);
+                    __builder3.AddComponentParameter(136, "Title", "Ticket Issued");
+                    __builder3.AddAttribute(137, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -281,9 +311,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(141, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(142, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_11<PersonCourseDto>(__builder3, 143, null, 144, "Ticket Expired", 145, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(143);
+                    __builder3.AddComponentParameter(144, "Title", "Ticket Expired");
+                    __builder3.AddAttribute(145, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -293,9 +326,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(149, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(150, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_12<PersonCourseDto>(__builder3, 151, null, 152, "Reimbursed", 153, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(151);
+                    __builder3.AddComponentParameter(152, "Title", "Reimbursed");
+                    __builder3.AddAttribute(153, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -304,9 +340,11 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(156, "HideIconForFalse", true);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(157, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_13<PersonCourseDto>(__builder3, 158, null, 159, context =>
+                    __builder3.OpenComponent<TemplateColumn<PersonCourseDto>>(158);
+                    __builder3.AddAttribute(159, "CellTemplate", (RenderFragment<CellContext<PersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -315,7 +353,8 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(162, "StoredDocumentId", context.Item.StoredDocumentId);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                 }
                 ));
                 __builder2.CloseComponent();
@@ -370,7 +409,9 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 }
                 ));
                 __builder2.AddAttribute(190, "Columns", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
-                    TypeInference.CreateTemplateColumn_14<MemberUploadedPersonCourseDto>(__builder3, 191, null, 192, "Course", 193, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(191);
+                    __builder3.AddComponentParameter(192, "Title", "Course");
+                    __builder3.AddAttribute(193, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -380,9 +421,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(197, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(198, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_15<MemberUploadedPersonCourseDto>(__builder3, 199, null, 200, "Course Provider", 201, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(199);
+                    __builder3.AddComponentParameter(200, "Title", "Course Provider");
+                    __builder3.AddAttribute(201, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -403,11 +447,17 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                                 __builder4.CloseComponent();
                             }
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(210, "\r\n            ");
-                    TypeInference.CreatePropertyColumn_16<MemberUploadedPersonCourseDto, string>(__builder3, 211, null, 212, "Ticket #", 213, x => x.TicketNumber);
+                    __builder3.OpenComponent<PropertyColumn<MemberUploadedPersonCourseDto, string>>(211);
+                    __builder3.AddComponentParameter(212, "Title", "Ticket #");
+                    __builder3.AddComponentParameter(213, "Property", (System.Linq.Expressions.Expression<System.Func<MemberUploadedPersonCourseDto, string>>)(x => x.TicketNumber));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(214, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_17<MemberUploadedPersonCourseDto>(__builder3, 215, null, 216, "Status", 217, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(215);
+                    __builder3.AddComponentParameter(216, "Title", "Status");
+                    __builder3.AddAttribute(217, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -445,9 +495,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                                 __builder4.CloseComponent();
                             }
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(234, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_18<MemberUploadedPersonCourseDto>(__builder3, 235, null, 236, "Submitted Date", 237, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(235);
+                    __builder3.AddComponentParameter(236, "Title", "Submitted Date");
+                    __builder3.AddAttribute(237, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -460,9 +513,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(241, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(242, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_19<MemberUploadedPersonCourseDto>(__builder3, 243, null, 244, "Rejection Comments", 245, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(243);
+                    __builder3.AddComponentParameter(244, "Title", "Rejection Comments");
+                    __builder3.AddAttribute(245, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -474,9 +530,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(249, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(250, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_20<MemberUploadedPersonCourseDto>(__builder3, 251, null, 252, "Rejection Date", 253, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(251);
+                    __builder3.AddComponentParameter(252, "Title", "Rejection Date");
+                    __builder3.AddAttribute(253, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -488,9 +547,12 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             __builder4.AddComponentParameter(257, "NullText", string.Empty);
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                     __builder3.AddMarkupContent(258, "\r\n            ");
-                    TypeInference.CreateTemplateColumn_21<MemberUploadedPersonCourseDto>(__builder3, 259, null, 260, "width: 160px; !important;", 261, context =>
+                    __builder3.OpenComponent<TemplateColumn<MemberUploadedPersonCourseDto>>(259);
+                    __builder3.AddComponentParameter(260, "CellStyle", "width: 160px; !important;");
+                    __builder3.AddAttribute(261, "CellTemplate", (RenderFragment<CellContext<MemberUploadedPersonCourseDto>>)(context =>
                     {
                         return __builder4 =>
                         {
@@ -536,7 +598,8 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                             ));
                             __builder4.CloseComponent();
                         };
-                    });
+                    }));
+                    __builder3.CloseComponent();
                 }
                 ));
                 __builder2.CloseComponent();

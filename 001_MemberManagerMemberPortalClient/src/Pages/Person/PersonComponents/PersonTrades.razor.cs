@@ -1,9 +1,7 @@
 using MemberManager.Blazor.Shared.Extensions;
-using MemberManager.Common.Helpers;
 using MemberManager.Data.DataContracts.Person;
 using MemberManager.Data.DataContracts.Shared;
 using MemberManager.MemberPortal.Client.Extensions;
-using MemberManager.MemberPortal.Client.Pages.ContactUs;
 using MemberManager.MemberPortal.Client.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

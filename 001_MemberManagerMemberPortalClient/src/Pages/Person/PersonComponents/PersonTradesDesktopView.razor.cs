@@ -1,7 +1,6 @@
 using MemberManager.Blazor.Shared.Components.DisplayComponents;
 using MemberManager.Blazor.Shared.Extensions;
 using MemberManager.Common.Extensions;
-using MemberManager.Common.Helpers;
 using MemberManager.Data.DataContracts.Person;
 using MemberManager.Data.DataContracts.Shared;
 using MemberManager.DataContracts;

@@ -1,4 +1,3 @@
-using MemberManager.Blazor.Shared.ExtensionMethods;
 using MemberManager.Data.DataContracts.Shared;
 using MemberManager.Blazor.Shared;
 using MemberManager.Blazor.Shared.Components.DisplayComponents;
