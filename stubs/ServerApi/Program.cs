@@ -46,5 +46,7 @@ app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
 app.MapPersonRoutes();
+app.MapProfileRoutes();
+app.MapStoredDocumentRoutes();
 
 app.Run();

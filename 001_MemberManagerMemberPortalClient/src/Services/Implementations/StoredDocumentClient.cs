@@ -36,16 +36,11 @@ namespace MemberManager.MemberPortal.Client.Services.Implementations
         }
 
         /// <summary>
-        /// Reads the whole document into memory and returns its bytes. The cast assumes the handler
-        /// returns a MemoryStream, and throws InvalidCastException if it does not.
+        /// Reads the whole document into memory and returns its bytes.
         /// </summary>
         public async Task<byte[]?> DownloadDocumentAsync(Guid documentId)
         {
-            // make memory stream
-            await using (var memoryStream = (MemoryStream)await HttpClient.GetStreamAsync($"{StoredDocumentBasePath}/{documentId}/contents"))
-            {
-                return memoryStream.ToArray();
-            }
+            return await HttpClient.GetByteArrayAsync($"{StoredDocumentBasePath}/{documentId}/contents");
         }
 
         /// <summary>
@@ -54,7 +49,7 @@ namespace MemberManager.MemberPortal.Client.Services.Implementations
         /// </summary>
         public async Task<MemoryStream?> DownloadDocumentToStreamAsync(Guid documentId)
         {
-            return (MemoryStream)await HttpClient.GetStreamAsync($"{StoredDocumentBasePath}/{documentId}/contents");
+            return new MemoryStream(await HttpClient.GetByteArrayAsync($"{StoredDocumentBasePath}/{documentId}/contents"));
         }
 
         #endregion Code

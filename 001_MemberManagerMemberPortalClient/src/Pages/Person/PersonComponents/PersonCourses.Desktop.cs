@@ -1,5 +1,6 @@
 using System.Linq;
 
+using Microsoft.AspNetCore.Components;
 using MudBlazor;
 
 namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents;
@@ -13,6 +14,26 @@ public partial class PersonCoursesDesktopView : PersonCourseViewBase
     private string PersonCourseSearchString { get; set; } = string.Empty;
     private string OtherPersonCourseSearchString { get; set; } = string.Empty;
     private string PendingPersonCourseSearchString { get; set; } = string.Empty;
+
+    /// <summary>
+    /// A grid toolbar's search box; each keystroke writes the search text its QuickFilter reads.
+    /// </summary>
+    private RenderFragment SearchField(string searchString, Action<string> searchStringChanged) => builder =>
+    {
+        builder.OpenComponent<MudItem>(0);
+        builder.AddComponentParameter(1, "ChildContent", (RenderFragment)(item =>
+        {
+            item.OpenComponent<MudTextField<string>>(0);
+            item.AddComponentParameter(1, "Value", searchString);
+            item.AddComponentParameter(2, "ValueChanged", EventCallback.Factory.Create(this, searchStringChanged));
+            item.AddComponentParameter(3, "Placeholder", "Search");
+            item.AddComponentParameter(4, "Adornment", Adornment.Start);
+            item.AddComponentParameter(5, "AdornmentIcon", Icons.Material.Filled.Search);
+            item.AddComponentParameter(6, "Immediate", true);
+            item.CloseComponent();
+        }));
+        builder.CloseComponent();
+    };
 
     /// <summary>
     /// Filters the job-ready list: a row matches if any shown field contains the search text,

@@ -37,9 +37,10 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 __builder2.AddComponentParameter(10, "Striped", true);
                 __builder2.AddComponentParameter(11, "Filterable", false);
                 __builder2.AddComponentParameter(12, "FixedHeader", true);
-                // Sorting and filtering are turned off, so rows appear in exactly the order of the
-                // collection the base class supplies.
+                // Sorting and column filters are turned off, so rows appear in the order of the
+                // collection the base class supplies, narrowed by the toolbar's search box.
                 __builder2.AddComponentParameter(13, "SortMode", SortMode.None);
+                __builder2.AddComponentParameter(300, "QuickFilter", (System.Func<PersonCourseDto, bool>)PersonCourseSearchFunc);
                 __builder2.AddAttribute(14, "LoadingContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<global::MemberManager.Blazor.Shared.Components.DisplayComponents.GridDataLoadingPlaceholder>(15);
                     __builder3.CloseComponent();
@@ -49,8 +50,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                     __builder3.AddMarkupContent(17, "\r\n            No records to display.\r\n        ");
                 }
                 ));
-                // The toolbar holds only the grid title, so no filters or actions appear above the
-                // rows.
+                // The toolbar holds the grid title and its search box.
                 __builder2.AddAttribute(18, "ToolBarContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<global::MudBlazor.MudGrid>(19);
                     __builder3.AddAttribute(20, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder4) => {
@@ -66,6 +66,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                         }
                         ));
                         __builder4.CloseComponent();
+                        __builder4.AddContent(301, SearchField(PersonCourseSearchString, value => PersonCourseSearchString = value));
                     }
                     ));
                     __builder3.CloseComponent();
@@ -215,6 +216,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 __builder2.AddComponentParameter(92, "Filterable", false);
                 __builder2.AddComponentParameter(93, "FixedHeader", true);
                 __builder2.AddComponentParameter(94, "SortMode", SortMode.None);
+                __builder2.AddComponentParameter(302, "QuickFilter", (System.Func<PersonCourseDto, bool>)OtherPersonCourseSearchFunc);
                 __builder2.AddAttribute(95, "LoadingContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<global::MemberManager.Blazor.Shared.Components.DisplayComponents.GridDataLoadingPlaceholder>(96);
                     __builder3.CloseComponent();
@@ -241,6 +243,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                         }
                         ));
                         __builder4.CloseComponent();
+                        __builder4.AddContent(303, SearchField(OtherPersonCourseSearchString, value => OtherPersonCourseSearchString = value));
                     }
                     ));
                     __builder3.CloseComponent();
@@ -373,6 +376,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                 __builder2.AddComponentParameter(172, "Filterable", false);
                 __builder2.AddComponentParameter(173, "FixedHeader", true);
                 __builder2.AddComponentParameter(174, "SortMode", SortMode.None);
+                __builder2.AddComponentParameter(304, "QuickFilter", (System.Func<MemberUploadedPersonCourseDto, bool>)PendingPersonCourseSearchFunc);
                 __builder2.AddAttribute(175, "LoadingContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<global::MemberManager.Blazor.Shared.Components.DisplayComponents.GridDataLoadingPlaceholder>(176);
                     __builder3.CloseComponent();
@@ -397,6 +401,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Person.PersonComponents
                         }
                         ));
                         __builder4.CloseComponent();
+                        __builder4.AddContent(305, SearchField(PendingPersonCourseSearchString, value => PendingPersonCourseSearchString = value));
                     }
                     ));
                     __builder3.CloseComponent();
