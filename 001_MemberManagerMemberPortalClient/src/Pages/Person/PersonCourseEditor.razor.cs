@@ -62,8 +62,9 @@ public class PersonCourseEditor : MemberPortalComponentBase
 
         SetLoadingActive();
 
-        // execute async
-        await Task.WhenAll(LoadLookupsAsync(), LoadPersonCoursesAsync());
+        // The lookups load first: a loaded ticket's course and provider are picked from them.
+        await LoadLookupsAsync();
+        await LoadPersonCoursesAsync();
 
         SetLoadingInactive();
         SetInitialLoadComplete();

@@ -20,10 +20,11 @@ public class PersonTradeCertifications : MemberPortalComponentBase
     {
         SetLoadingActive();
         // The certifications and the lookup of certification types load concurrently; both must
-        // finish before the initial load is marked complete.
+        // finish before the initial load is marked complete. The certifications load on the
+        // renderer's thread, as its loading flags re-render the component.
         await Task.WhenAll(new[]
         {
-            Task.Run(async () => { await LoadCertificationsAsync(); }),
+            LoadCertificationsAsync(),
             Task.Run(async () => { tradeCertifications = await LookupsClient.GetTradeCertificationTypesAsync(); })
         });
         SetLoadingInactive();
