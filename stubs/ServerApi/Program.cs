@@ -46,5 +46,7 @@ app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
 app.MapPersonRoutes();
+app.MapJobRequestRoutes();
+app.MapReportRoutes();
 
 app.Run();
