@@ -10,6 +10,7 @@ using MemberManager.Tests.Support;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
+using MudBlazor.Services;
 
 namespace MemberManager.Tests.Jobs;
 
@@ -38,6 +39,20 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
 
     private static IReadOnlyList<IElement> Switches(IRenderedComponent<App> app) => app.FindAll(".mud-switch input");
 
+    /// <summary>
+    /// /jobs once it has loaded its four jobs (a click while it loads can be lost).
+    /// </summary>
+    private static IRenderedComponent<App> OpenJobs(PortalContext portal)
+    {
+        var app = portal.RenderPage("jobs");
+        app.WaitForAssertion(() =>
+        {
+            Assert.Equal(4, Switches(app).Count);
+            Assert.DoesNotContain("Please wait", app.Markup);
+        }, Loading);
+        return app;
+    }
+
     private static void ClickButton(IRenderedComponent<App> app, string text) =>
         app.FindAll("button").Single(button => button.TextContent.Trim() == text).Click();
 
@@ -45,19 +60,37 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
     public async Task TheMemberFiltersPicksTwoJobsAndGoesOnToConfirmThem()
     {
         await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
-        var app = portal.RenderPage("jobs");
-        app.WaitForAssertion(() => Assert.Equal(4, Switches(app).Count), Loading);
+        var app = OpenJobs(portal);
 
         var employer = app.FindComponents<MudSelect<string>>().Single(select => select.Instance.Label == "Employer");
         await app.InvokeAsync(() => employer.Instance.ValueChanged.InvokeAsync("Northern Steel Fabricators"));
         Assert.Equal(2, Switches(app).Count);
         Switches(app)[0].Change(true);
         Switches(app)[1].Change(true);
+        app.WaitForAssertion(() => Assert.All(Switches(app), input => Assert.True(input.HasAttribute("checked"))), Loading);
         ClickButton(app, "Next");
 
-        Assert.Equal("jobs-bid-confirmation", portal.CurrentPath);
         app.WaitForAssertion(() => Assert.Contains("Edmonton Fabrication Shop", app.Markup), Loading);
+        Assert.Equal("jobs-bid-confirmation", portal.CurrentPath);
         Assert.DoesNotContain("Fort Hills Upgrader", app.Markup);
+    }
+
+    /// <summary>
+    /// The desktop view, which the page shows from the large breakpoint up.
+    /// </summary>
+    [Fact]
+    public async Task OnAWideScreenTheJobsAreATableWhoseRowsOpenTheirDetails()
+    {
+        await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
+        portal.JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize").SetResult(new BrowserWindowSize { Width = 1400, Height = 1000 });
+        var app = OpenJobs(portal);
+        Assert.Equal(4, app.FindAll("tbody tr").Count);
+        Assert.DoesNotContain("B-Pressure test on site, 6G position", app.Markup);
+
+        app.FindAll("button[aria-label='Expand job details']")[1].Click();
+
+        app.WaitForAssertion(() => Assert.Equal(5, app.FindAll("tbody tr").Count), Loading);
+        Assert.Contains("B-Pressure test on site, 6G position", app.Markup);
     }
 
     public static TheoryData<string[], int[]> Filters => new()
@@ -79,8 +112,7 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
     public async Task TheFilterKeepsTheJobsThatMatchEverySelection(string[] selections, int[] expectedJobNumbers)
     {
         await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
-        var app = portal.RenderPage("jobs");
-        app.WaitForAssertion(() => Assert.Equal(4, Switches(app).Count), Loading);
+        var app = OpenJobs(portal);
 
         foreach (var selection in selections.Select(selection => selection.Split('=')))
         {
@@ -115,6 +147,7 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
         await using var _ = portal;
 
         app.FindAll("input[type=radio]")[1].Click();
+        app.WaitForAssertion(() => Assert.Equal("true", app.FindAll("input[type=radio]")[1].GetAttribute("aria-checked")), Loading);
         ClickButton(app, "Confirm My Selections");
 
         app.WaitForAssertion(() => Assert.Contains("Your Job Request Bids were successfully submitted.", app.Markup), Loading);
@@ -133,6 +166,7 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
         await using var _ = portal;
 
         app.FindAll("input[type=radio]")[2].Click();
+        app.WaitForAssertion(() => Assert.Equal("true", app.FindAll("input[type=radio]")[2].GetAttribute("aria-checked")), Loading);
         ClickButton(app, "Confirm My Selections");
 
         app.WaitForAssertion(() => Assert.Contains("The Phone # field is required.", app.Markup), Loading);
@@ -143,12 +177,14 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
     [Fact]
     public async Task CancellingRemovesTheMembersBids()
     {
-        var bidOn = this.server.State.JobRequests.JobRequests[0];
-        this.member.JobRequestBids = [new JobRequestBidDto { JobRequestId = bidOn.JobRequestId, PersonId = this.member.Person!.PersonId, CallbackPhoneNumber = new PhoneNumberDto { Number = "7805550101" } }];
-        this.member.Person.MemberInfo.LastPostInTime = DateTimeOffset.Now;
+        this.member.JobRequestBids =
+        [
+            new JobRequestBidDto { JobRequestId = this.server.State.JobRequests.JobRequests[0].JobRequestId, CallbackPhoneNumber = new PhoneNumberDto { Number = "7805550101" } },
+        ];
+        this.member.Person!.MemberInfo.LastPostInTime = DateTimeOffset.Now;
         await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
-        var app = portal.RenderPage("jobs");
-        app.WaitForAssertion(() => Assert.True(Switches(app)[0].HasAttribute("checked")), Loading);
+        var app = OpenJobs(portal);
+        Assert.True(Switches(app)[0].HasAttribute("checked"));
 
         ClickButton(app, "Cancel My Bids");
         app.WaitForAssertion(() => ClickButton(app, "Yes"), Loading);
