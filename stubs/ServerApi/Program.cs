@@ -46,5 +46,6 @@ app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
 app.MapPersonRoutes();
+app.MapPaymentRoutes();
 
 app.Run();

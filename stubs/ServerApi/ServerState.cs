@@ -45,6 +45,12 @@ public class ServerState
     public ConcurrentDictionary<string, SignInGrant> Grants { get; } = new();
 
     /// <summary>
+    /// The card payment provider; not read from the seed.
+    /// </summary>
+    [JsonIgnore]
+    public Billing Billing { get; } = new();
+
+    /// <summary>
     /// Reads the seed file. A string "@today", "@today+N" or "@today-N" anywhere in it becomes that
     /// day (yyyy-MM-dd), so expiry dates and today's job requests stay current. A name the DTOs do
     /// not have stops the start.

@@ -109,7 +109,6 @@ public class PaymentEditorOutstandingChargesSection : MemberPortalComponentBase
 		builder.AddAttribute(26, "ReadOnly", true);
 		builder.AddAttribute(27, "Elevation", 0);
 		builder.AddAttribute(28, "Loading", IsLoading);
-		builder.AddAttribute(29, "ToolBarClass", "mud-toolbar-nogutters");
 		builder.AddAttribute(30, "Breakpoint", Breakpoint.None);
 		builder.AddAttribute(31, "SortMode", SortMode.None);
 		builder.AddAttribute(32, "ColGroup", (RenderFragment)(colGroup =>

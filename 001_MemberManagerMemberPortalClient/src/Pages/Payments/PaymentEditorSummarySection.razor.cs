@@ -102,7 +102,6 @@ public class PaymentEditorSummarySection : MemberPortalComponentBase
         content.AddComponentParameter(21, "FixedHeader", true);
         content.AddComponentParameter(22, "Elevation", 0);
         content.AddComponentParameter(23, "Loading", IsLoading);
-        content.AddComponentParameter(24, "ToolBarClass", "mud-toolbar-nogutters");
         content.AddComponentParameter(25, "Breakpoint", Breakpoint.None);
         content.AddComponentParameter(26, "SortMode", SortMode.None);
         content.AddAttribute(27, "ColGroup", (RenderFragment)(colGroup =>

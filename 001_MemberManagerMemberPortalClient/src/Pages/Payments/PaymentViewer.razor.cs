@@ -53,6 +53,8 @@ public partial class PaymentViewer : MemberPortalComponentBase
 
         // The base call comes after loading, so any base logic runs once this page's data is set.
         await base.OnInitializedAsync();
+
+        SetInitialLoadComplete();
     }
 
     async Task LoadLookupsAsync()
