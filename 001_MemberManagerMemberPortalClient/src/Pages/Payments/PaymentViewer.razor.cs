@@ -51,6 +51,9 @@ public partial class PaymentViewer : MemberPortalComponentBase
             model = await PaymentsClient.GetPaymentAsync(PaymentId);
         }
 
+        SetPageTitle($"Payment #{model.PaymentNumber}");
+        SetBreadcrumbs(new BreadcrumbItem("My Payments", "my-payments"), new BreadcrumbItem($"Payment #{model.PaymentNumber}", null, true));
+
         // The base call comes after loading, so any base logic runs once this page's data is set.
         await base.OnInitializedAsync();
 
