@@ -45,6 +45,7 @@ app.MapConfigurationRoutes();
 app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
+app.MapRegistrantTradeRoutes();
 app.MapPersonRoutes();
 
 app.Run();

@@ -133,10 +133,6 @@ public partial class MainLayout : LayoutComponentBase, IDisposable
                             AppState.Person = person;
                             isLoadingPerson = false;
                         }
-                        
-                        // If either fetch throws, the loading flags stay true, so the spinner
-                        // remains until something else resets them.
-                        isLoadingRegistrant = false;
                     }
                     catch (ServerApiException ex)
                     {
@@ -149,7 +145,8 @@ public partial class MainLayout : LayoutComponentBase, IDisposable
                     finally
                     {
                         // Runs on success, on the unauthorized redirect and on a rethrow, so the
-                        // spinner state is re-rendered each time.
+                        // spinner is cleared and re-rendered each time.
+                        isLoadingRegistrant = isLoadingPerson = false;
                         this.StateHasChanged();
                     }
                 }
