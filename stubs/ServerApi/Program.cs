@@ -46,5 +46,7 @@ app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
 app.MapPersonRoutes();
+app.MapContentRoutes();
+app.MapHomeCardRoutes();
 
 app.Run();
