@@ -47,5 +47,7 @@ app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
 app.MapRegistrantTradeRoutes();
 app.MapPersonRoutes();
+app.MapContentRoutes();
+app.MapHomeCardRoutes();
 
 app.Run();
