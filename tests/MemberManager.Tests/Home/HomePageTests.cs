@@ -19,6 +19,8 @@ public class HomePageTests(ServerApiFactory server) : IClassFixture<ServerApiFac
         var app = portal.RenderPage("");
 
         app.WaitForAssertion(() => Assert.Equal("LOG IN / SIGN UP", app.Find("a[href='Authentication/login']").TextContent), Timeout);
+        app.WaitForAssertion(() => Assert.Contains("The union hall", app.Markup), Timeout);
+        Assert.DoesNotContain("Monthly union dues become", app.Markup);
         Assert.DoesNotContain("Sorry, an error occurred", app.Markup);
     }
 
