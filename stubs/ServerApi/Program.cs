@@ -45,7 +45,10 @@ app.MapConfigurationRoutes();
 app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
+app.MapRegistrantTradeRoutes();
 app.MapPersonRoutes();
+app.MapContentRoutes();
+app.MapHomeCardRoutes();
 app.MapPaymentRoutes();
 
 app.Run();

@@ -1,6 +1,6 @@
 // Stand-in for the member portal's server: the member's payments, charges, fees and credits
-// (PaymentsClient, PersonClient.GetUnionFeesInfoAsync). It keeps each payment and charge and works
-// out the amounts owing, the credits and each payment's totals from them.
+// (PaymentsClient). It keeps each payment and charge and works out the amounts owing, the credits
+// (which person/union-fees-info also answers) and each payment's totals from them.
 
 using MemberManager.Common.Accounting;
 using MemberManager.Common.Configuration;
@@ -9,7 +9,7 @@ using MemberManager.Data.DataContracts.Accounting;
 namespace MemberManager.Stubs.ServerApi.Routes;
 
 /// <summary>
-/// <c>Payments…</c> and <c>person/union-fees-info</c>. A charge is unpaid while it is owing
+/// <c>Payments…</c>. A charge is unpaid while it is owing
 /// (Account.OutstandingCharges) or held by an open payment; a card payment goes to the billing
 /// stand-in, and once approved the payment is paid with its charges.
 /// </summary>
@@ -19,8 +19,7 @@ public static class PaymentRoutes
     {
         app.MapGet("Payments", (Account account, ServerState state) =>
             NewtonsoftJson.Ok(account.Payments.Select(payment => ListItem(account, payment, Types(state)))));
-        app.MapGet("Payments/fees-summary", (Account account, ServerState state) => NewtonsoftJson.Ok(FeesSummary(account, Types(state))));
-        app.MapGet("person/union-fees-info", (Account account, ServerState state) => NewtonsoftJson.Ok(FeesSummary(account, Types(state))));
+        app.MapGet("Payments/fees-summary", (Account account, ServerState state) => NewtonsoftJson.Ok(UpdateFees(account, Types(state))));
 
         // Union dues and death assessments are paid through the editor's dues section, which holds
         // at most one charge of each on a payment, so only the other charges owing are listed.
@@ -32,7 +31,7 @@ public static class PaymentRoutes
             NewtonsoftJson.Ok(account.Payments.SingleOrDefault(payment => payment.IncomingPaymentId == id)
                 ?? throw new ApiException(StatusCodes.Status404NotFound, "There is no such payment.")));
 
-        app.MapPost("Payments", async (Account account, HttpRequest request) =>
+        app.MapPost("Payments", async (Account account, ServerState state, HttpRequest request) =>
         {
             var model = await NewtonsoftJson.ReadAsync<CreateMemberPortalIncomingPaymentModel>(request);
             var payment = new IncomingPaymentDto
@@ -44,27 +43,27 @@ public static class PaymentRoutes
                 CreatedBy = account.Email,
             };
             account.Payments.Add(payment);
-            SetCharges(account, payment, model.Charges);
+            SetCharges(account, payment, model.Charges, Types(state));
             return NewtonsoftJson.Ok(payment);
         });
-        app.MapPut("Payments", async (Account account, HttpRequest request) =>
+        app.MapPut("Payments", async (Account account, ServerState state, HttpRequest request) =>
         {
             var model = await NewtonsoftJson.ReadAsync<UpdateIncomingPaymentModel>(request);
             var payment = OpenPayment(account, model.IncomingPaymentId);
             payment.Notes = model.Notes;
-            SetCharges(account, payment, model.Charges);
+            SetCharges(account, payment, model.Charges, Types(state));
             return NewtonsoftJson.Ok(payment);
         });
-        app.MapDelete("Payments/{id:guid}/charges/{chargeId:guid}", (Guid id, Guid chargeId, Account account) =>
+        app.MapDelete("Payments/{id:guid}/charges/{chargeId:guid}", (Guid id, Guid chargeId, Account account, ServerState state) =>
         {
             var payment = OpenPayment(account, id);
-            SetCharges(account, payment, payment.Charges.Where(charge => charge.ChargeId != chargeId).ToList());
+            SetCharges(account, payment, payment.Charges.Where(charge => charge.ChargeId != chargeId).ToList(), Types(state));
             return Results.NoContent();
         });
-        app.MapDelete("Payments/{id:guid}", (Guid id, Account account) =>
+        app.MapDelete("Payments/{id:guid}", (Guid id, Account account, ServerState state) =>
         {
             var payment = OpenPayment(account, id);
-            SetCharges(account, payment, []);
+            SetCharges(account, payment, [], Types(state));
             account.Payments.Remove(payment);
             return Results.NoContent();
         });
@@ -87,11 +86,12 @@ public static class PaymentRoutes
                     CreatedBy = account.Email,
                 });
                 payment.PaymentStatus = AccountingConstants.PaymentStatus.Paid;
+                UpdateFees(account, Types(state));
             }
             return NewtonsoftJson.Ok(result);
         });
 
-        app.MapPost("Payments/transfer-credits", async (Account account, HttpRequest request) =>
+        app.MapPost("Payments/transfer-credits", async (Account account, ServerState state, HttpRequest request) =>
         {
             var model = await NewtonsoftJson.ReadAsync<PersonCreditTransferModel>(request);
             var fees = account.UnionFees ??= new();
@@ -114,6 +114,7 @@ public static class PaymentRoutes
                 fees.DeathAssessmentCreditWithdrawals = fees.DeathAssessmentCreditWithdrawals.GetValueOrDefault() + model.Amount;
                 fees.DuesCreditDeposits = fees.DuesCreditDeposits.GetValueOrDefault() + model.Amount;
             }
+            UpdateFees(account, Types(state));
             return Results.NoContent();
         });
     }
@@ -135,7 +136,7 @@ public static class PaymentRoutes
     /// Gives the open payment these charges: a charge owing that it takes leaves the outstanding
     /// charges, one it lets go of returns there (a manual charge is dropped), a new one gets its id.
     /// </summary>
-    private static void SetCharges(Account account, IncomingPaymentDto payment, List<ChargeDto> charges)
+    private static void SetCharges(Account account, IncomingPaymentDto payment, List<ChargeDto> charges, ChargeItemTypeConfiguration types)
     {
         foreach (var released in payment.Charges.Where(charge => !charge.IsManualCharge && charges.All(kept => kept.ChargeId != charge.ChargeId)))
         {
@@ -150,6 +151,7 @@ public static class PaymentRoutes
         }
         payment.Charges = charges;
         payment.UpdatedOn = DateTimeOffset.Now;
+        UpdateFees(account, types);
     }
 
     /// <summary>
@@ -163,10 +165,10 @@ public static class PaymentRoutes
     };
 
     /// <summary>
-    /// The member's dues and fees: counts and amounts owing from the unpaid charges, credits from
-    /// their deposits and withdrawals.
+    /// Works the member's dues and fees out again after a change: counts and amounts owing from the
+    /// unpaid charges, credits from their deposits and withdrawals.
     /// </summary>
-    private static PersonDuesAndFeesOutstandingModel FeesSummary(Account account, ChargeItemTypeConfiguration types)
+    private static PersonDuesAndFeesOutstandingModel UpdateFees(Account account, ChargeItemTypeConfiguration types)
     {
         var fees = account.UnionFees ??= new();
         var unpaid = UnpaidCharges(account);

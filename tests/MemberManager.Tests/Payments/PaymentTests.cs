@@ -123,7 +123,7 @@ public class PaymentTests
         app.Find("textarea").Change("Moving credit");
         Button(app, "Save").Click();
 
-        app.WaitForAssertion(() => Assert.True(portal.CurrentPath == "Home" || Text(app).Contains("Invalid amount")), Timeout);
+        app.WaitForAssertion(() => Assert.Contains(path == "Home" ? $"Dues Credits {duesCredits:C}" : "Invalid amount", Text(app)), Timeout);
         Assert.Equal(path, portal.CurrentPath);
         Assert.Equal(duesCredits, fees.DuesCreditDeposits - fees.DuesCreditWithdrawals);
         Assert.Equal(deathAssessmentCredits, fees.DeathAssessmentCreditDeposits - fees.DeathAssessmentCreditWithdrawals);
