@@ -45,7 +45,11 @@ app.MapConfigurationRoutes();
 app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
+app.MapRegistrantTradeRoutes();
 app.MapPersonRoutes();
+app.MapContentRoutes();
+app.MapHomeCardRoutes();
+app.MapPaymentRoutes();
 app.MapJobRequestRoutes();
 app.MapReportRoutes();
 

@@ -7,8 +7,8 @@ namespace MemberManager.Stubs.ServerApi.Routes;
 
 /// <summary>
 /// <c>GET JobRequestsAnonymous</c> and <c>…/bidding-status</c> for anyone; the account's bids
-/// (<c>GET</c>/<c>POST JobRequests/job-request-bids</c>, <c>DELETE JobRequests</c>), its
-/// <c>person/job-history</c>, <c>person/member-info</c> and <c>person/out-of-work-list-status</c>.
+/// (<c>GET</c>/<c>POST JobRequests/job-request-bids</c>, <c>DELETE JobRequests</c>) and its
+/// <c>person/job-history</c>.
 /// </summary>
 public static class JobRequestRoutes
 {
@@ -38,7 +38,5 @@ public static class JobRequestRoutes
         });
 
         app.MapGet("person/job-history", (Account account) => NewtonsoftJson.Ok(account.JobHistory));
-        app.MapGet("person/member-info", (Account account) => NewtonsoftJson.Ok(account.Person?.MemberInfo));
-        app.MapGet("person/out-of-work-list-status", (Account account) => NewtonsoftJson.Ok(account.OutOfWorkListStatus));
     }
 }
