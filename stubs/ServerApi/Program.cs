@@ -45,8 +45,14 @@ app.MapConfigurationRoutes();
 app.MapLookupRoutes();
 app.MapCurrentUserRoutes();
 app.MapRegistrantRoutes();
+app.MapRegistrantTradeRoutes();
 app.MapPersonRoutes();
 app.MapProfileRoutes();
 app.MapStoredDocumentRoutes();
+app.MapContentRoutes();
+app.MapHomeCardRoutes();
+app.MapPaymentRoutes();
+app.MapJobRequestRoutes();
+app.MapReportRoutes();
 
 app.Run();
