@@ -20,6 +20,8 @@ public class PortalContext : BunitContext
 {
     public PortalContext(ServerApiFactory server, string? email)
     {
+        // The pages load through the in-process server: a slow or busy machine needs more than bunit's one second.
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         this.JSInterop.Mode = JSRuntimeMode.Loose;
         this.Services.AddApplicationServices();
         this.Services.AddSingleton(new UnhandledErrorDisplayOptions());
