@@ -1,10 +1,11 @@
 // Stand-in for Azure AD B2C, which the portal signs in with through the Msal package: the
 // openid-configuration, a plain sign-in page for the seeded accounts, the token endpoint
-// (authorization_code and refresh_token) and logout, under the authority
+// (authorization_code and refresh_token) and logout (which hands back the state it was given), under the authority
 // https://localhost:5101/{tenant}/{policy}.
 
 using System.Net;
 using System.Text;
+using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.Primitives;
 
 namespace MemberManager.Stubs.ServerApi.Routes;
@@ -91,8 +92,8 @@ public static class SignInRoutes
             });
         });
 
-        app.MapGet($"{Authority}/oauth2/v2.0/logout", (string? post_logout_redirect_uri) =>
-            Results.Redirect(post_logout_redirect_uri ?? "/"));
+        app.MapGet($"{Authority}/oauth2/v2.0/logout", (string? post_logout_redirect_uri, string? state) =>
+            Results.Redirect(state is null ? post_logout_redirect_uri ?? "/" : QueryHelpers.AddQueryString(post_logout_redirect_uri ?? "/", "state", state)));
     }
 
     private static string AuthorityUrl(HttpRequest request) =>

@@ -75,6 +75,26 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
         Assert.DoesNotContain("Fort Hills Upgrader", app.Markup);
     }
 
+    [Fact]
+    public async Task JobsPickedBeforeAFilterStayPickedThroughItAndGoOnToConfirmation()
+    {
+        await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
+        var app = OpenJobs(portal);
+        Switches(app)[0].Change(true);
+        Switches(app)[1].Change(true);
+
+        var employer = app.FindComponents<MudSelect<string>>().Single(select => select.Instance.Label == "Employer");
+        await app.InvokeAsync(() => employer.Instance.ValueChanged.InvokeAsync("Northern Steel Fabricators"));
+        Assert.Equal([true, false], Switches(app).Select(input => input.HasAttribute("checked")));
+        await app.InvokeAsync(() => employer.Instance.ValueChanged.InvokeAsync(null));
+        Assert.Equal([true, true, false, false], Switches(app).Select(input => input.HasAttribute("checked")));
+        ClickButton(app, "Next");
+
+        app.WaitForAssertion(() => Assert.Contains("Fort Hills Upgrader", app.Markup), Loading);
+        Assert.Equal("jobs-bid-confirmation", portal.CurrentPath);
+        Assert.Contains("Strathcona Refinery", app.Markup);
+    }
+
     /// <summary>
     /// The desktop view, which the page shows from the large breakpoint up.
     /// </summary>

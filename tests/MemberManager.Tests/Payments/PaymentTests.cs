@@ -81,6 +81,24 @@ public class PaymentTests
         Assert.Contains(account.OutstandingCharges, charge => charge.UnitCost == 12.50m);
     }
 
+    [Fact]
+    public async Task AfterTheSummaryRemovesTheDeathAssessmentsChargeChoosingTheSameNumberAddsItBack()
+    {
+        await using var server = new ServerApiFactory();
+        await using var portal = new PortalContext(server, ServerApiFactory.Member);
+        var app = portal.RenderPage("my-payments/new");
+        app.WaitForAssertion(() => Assert.Contains("# to Purchase", Text(app)), Timeout);
+        Choose(app, 1, $"2 = {30m:C}");
+        app.WaitForAssertion(() => Assert.Contains($"TOTAL {30m:C}", Text(app)), Timeout);
+
+        app.FindAll("td .mud-button-filled-error").Last().Click();
+        app.WaitForAssertion(() => Assert.Contains($"TOTAL {0m:C}", Text(app)), Timeout);
+        app.WaitForAssertion(() => Assert.Contains("# to Purchase", Text(app)), Timeout);
+        Choose(app, 1, $"2 = {30m:C}");
+
+        app.WaitForAssertion(() => Assert.Contains($"TOTAL {30m:C}", Text(app)), Timeout);
+    }
+
     [Theory]
     [InlineData(false, "Open")]
     [InlineData(true, "Paid")]

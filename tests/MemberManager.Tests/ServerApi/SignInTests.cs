@@ -10,7 +10,7 @@ using Newtonsoft.Json.Linq;
 namespace MemberManager.Tests.ServerApi;
 
 /// <summary>
-/// The sign-in stand-in as MSAL drives it: the authorize page, then the token endpoint; and the password change.
+/// The sign-in stand-in as MSAL drives it: the authorize page, then the token endpoint, and logout; and the password change.
 /// </summary>
 public class SignInTests(ServerApiFactory server) : IClassFixture<ServerApiFactory>
 {
@@ -80,6 +80,17 @@ public class SignInTests(ServerApiFactory server) : IClassFixture<ServerApiFacto
         Assert.Equal("invalid_grant", (string?)again["error"]);
         Assert.Equal(HttpStatusCode.OK, refreshStatus);
         Assert.Equal(server.Account(ServerApiFactory.Registrant).Oid.ToString(), Tokens.ReadClaim((string)refreshed["id_token"]!, "oid"));
+    }
+
+    [Fact]
+    public async Task LogoutRedirectsToThePostLogoutRedirectUriWithTheStateItWasGiven()
+    {
+        var client = server.CreateClient(email: null);
+
+        var response = await client.GetAsync($"{ServerApiFactory.Authority}/oauth2/v2.0/logout?post_logout_redirect_uri={Uri.EscapeDataString("http://localhost:5000/authentication/logout-callback")}&state=abc123");
+
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        Assert.Equal("http://localhost:5000/authentication/logout-callback?state=abc123", response.Headers.Location!.ToString());
     }
 
     [Fact]

@@ -26,6 +26,11 @@ public partial class PaymentEditor : MemberPortalComponentBase
     private IncomingPaymentDto payment = new();
     private List<ChargeDto> outstandingCharges = [];
 
+    /// <summary>
+    /// A new key starts the dues section afresh, so its selects show the payment's charges as they now stand.
+    /// </summary>
+    private int duesSectionKey;
+
     protected override async Task OnInitializedAsync()
     {
         // Payments can only be made while the feature is on; the payments list says why.
@@ -84,7 +89,8 @@ public partial class PaymentEditor : MemberPortalComponentBase
     private Task UpdateChargeAsync(ChargeDto charge) => SaveChargesAsync(payment.Charges);
 
     /// <summary>
-    /// Every charge on the payment is saved, so it is removed on the server and then here.
+    /// Every charge on the payment is saved, so it is removed on the server and then here; the
+    /// dues section then starts afresh.
     /// </summary>
     private async Task RemoveChargeAsync(ChargeDto charge)
     {
@@ -93,6 +99,7 @@ public partial class PaymentEditor : MemberPortalComponentBase
         {
             await PaymentsClient.RemoveChargeAsync(payment.IncomingPaymentId, charge.ChargeId);
             payment.Charges.RemoveAll(c => c.ChargeId == charge.ChargeId);
+            duesSectionKey++;
         }
         finally
         {

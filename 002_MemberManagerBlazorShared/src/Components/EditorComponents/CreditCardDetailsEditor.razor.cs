@@ -149,7 +149,7 @@ public class CreditCardDetailsEditor : ComponentBase
 			// month. Capturing the counter directly would leave every lambda with the value the
 			// loop ends on.
 			int currentMonth = month;
-			builder.OpenComponent<MudSelectItem<int>>(53);
+			builder.OpenComponent<MudSelectItem<int?>>(53);
 			builder.AddComponentParameter(54, "Value", currentMonth);
 			builder.AddAttribute(55, "ChildContent", (RenderFragment)(content => content.AddContent(56, currentMonth.ToString())));
 			builder.CloseComponent();

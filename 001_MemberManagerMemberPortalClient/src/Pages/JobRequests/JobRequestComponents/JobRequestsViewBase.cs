@@ -97,9 +97,8 @@ public class JobRequestsViewBase : MemberPortalComponentBase
         }
 
         allJobRequests = availableJobRequest.JobRequests.Select(x => new JobRequestBidModel(x)).ToList();
-        // Two separate projections, so selecting or toggling details in the filtered list does not
-        // change the objects in the full list.
-        displayedJobRequests = availableJobRequest.JobRequests.Select(x => new JobRequestBidModel(x)).ToList();
+        // The same objects as the full list, so a selection made in the displayed list outlasts a filter.
+        displayedJobRequests = allJobRequests.ToList();
 
         // Without a signed-in person there are no bids to fetch, so an empty list stands in and
         // nothing gets preselected.
