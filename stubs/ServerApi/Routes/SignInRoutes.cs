@@ -1,7 +1,7 @@
 // Stand-in for Azure AD B2C, which the portal signs in with through the Msal package: the
 // openid-configuration, a plain sign-in page for the seeded accounts, the token endpoint
-// (authorization_code and refresh_token) and logout (which hands back the state it was given), under the authority
-// https://localhost:5101/{tenant}/{policy}.
+// (authorization_code and refresh_token) and logout (which hands back the state it was given),
+// under the authority https://localhost:5101/{tenant}/{policy}.
 
 using System.Net;
 using System.Text;

@@ -27,7 +27,8 @@ public partial class PaymentEditor : MemberPortalComponentBase
     private List<ChargeDto> outstandingCharges = [];
 
     /// <summary>
-    /// A new key starts the dues section afresh, so its selects show the payment's charges as they now stand.
+    /// A new key starts the dues section afresh, so its selects show the payment's charges as they
+    /// now stand.
     /// </summary>
     private int duesSectionKey;
 

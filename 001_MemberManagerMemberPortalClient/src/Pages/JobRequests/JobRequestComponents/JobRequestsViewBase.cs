@@ -97,7 +97,8 @@ public class JobRequestsViewBase : MemberPortalComponentBase
         }
 
         allJobRequests = availableJobRequest.JobRequests.Select(x => new JobRequestBidModel(x)).ToList();
-        // The same objects as the full list, so a selection made in the displayed list outlasts a filter.
+        // The same objects as the full list, so a selection made in the displayed list outlasts a
+        // filter.
         displayedJobRequests = allJobRequests.ToList();
 
         // Without a signed-in person there are no bids to fetch, so an empty list stands in and
