@@ -180,6 +180,17 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
     }
 
     [Fact]
+    public async Task OpenedDirectlyTheBidConfirmationShowsThePhoneChoicesAndNoJobs()
+    {
+        await using var portal = new PortalContext(this.server, ServerApiFactory.Member);
+
+        var app = portal.RenderPage("jobs-bid-confirmation");
+
+        app.WaitForAssertion(() => Assert.Equal(3, app.FindAll("input[type=radio]").Count), Loading);
+        Assert.DoesNotContain(this.server.State.JobRequests.JobRequests[0].JobRequestNumber.ToString(), app.Markup);
+    }
+
+    [Fact]
     public async Task AnotherNumberLeftEmptyShowsThePhoneEditorsMessageAndSendsNothing()
     {
         var (portal, app) = this.OpenBidConfirmation();

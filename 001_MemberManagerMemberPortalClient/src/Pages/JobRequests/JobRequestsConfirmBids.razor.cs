@@ -50,7 +50,7 @@ public partial class JobRequestsConfirmBids : MemberPortalComponentBase
     }
     private void LoadSelectedJobRequestBids()
     {
-        selectedJobRequests = AppState.JobsAvailablePageState.SelectedJobRequests;
+        selectedJobRequests = AppState.JobsAvailablePageState?.SelectedJobRequests ?? new();
     }
 
     private async Task LoadMemberInfoAsync()
