@@ -75,10 +75,15 @@ public partial class PersonTransferCreditEditor : MemberPortalComponentBase
 
         SetLoadingActive();
         
-        // If the transfer throws, loading stays active and the page does not navigate away.
-        await PaymentsClient.TransferPersonCreditsAsync(model);
-        
-        SetLoadingInactive();
+        // If the transfer throws, loading is cleared and the page does not navigate away.
+        try
+        {
+            await PaymentsClient.TransferPersonCreditsAsync(model);
+        }
+        finally
+        {
+            SetLoadingInactive();
+        }
         
         Navigation.NavigateTo("Home", false);
     }
