@@ -50,12 +50,17 @@ namespace MemberManager.MemberPortal.Client.Pages.Payments
                 })
             };
 
-            // If either fetch throws, the exception surfaces here and the loading state is never
+            // If either fetch throws, the exception surfaces here after the loading state is
             // cleared.
-            await Task.WhenAll(tasks);
-
-            SetLoadingInactive();
-            SetInitialLoadComplete();
+            try
+            {
+                await Task.WhenAll(tasks);
+            }
+            finally
+            {
+                SetLoadingInactive();
+                SetInitialLoadComplete();
+            }
         }
     }
 }
