@@ -116,7 +116,7 @@ public class NumberPromptDialog : ComponentBase
 
     private void Close()
     { 
-        DialogInstance!.Close();
+        DialogInstance!.Cancel();
     }
     
     private void Close(decimal? returnData)
