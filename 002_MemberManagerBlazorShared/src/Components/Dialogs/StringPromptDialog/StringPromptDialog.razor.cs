@@ -1,6 +1,6 @@
 using MudBlazor;
 
-namespace MemberManager.Blazor.Shared.Components.Dialogs.StringPromptDialog
+namespace MemberManager.Blazor.Shared.Components.Dialogs
 {
     /// <summary>
     /// StringPromptDialog.razor code behind
