@@ -107,7 +107,7 @@ public class PhoneNumberDisplay : ComponentBase
 		{
 			__builder.OpenComponent<MudButton>(39);
 			__builder.AddComponentParameter(40, "Variant", Variant.Text);
-			__builder.AddComponentParameter(41, "DisableRipple", "true");
+			__builder.AddComponentParameter(41, "Ripple", false);
 			__builder.AddComponentParameter(42, "Color", Color.Primary);
 			__builder.AddComponentParameter(43, "HtmlTag", "a");
 			__builder.AddComponentParameter(44, "ChildContent", (RenderFragment)(buttonBuilder =>
