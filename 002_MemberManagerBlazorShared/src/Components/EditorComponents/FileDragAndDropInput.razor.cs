@@ -104,6 +104,11 @@ public class FileDragAndDropInput : MemberManagerComponentBase
         {
             // GetMultipleFiles throws if the browser supplies more than the given maximum, so at
             // most 10 files can be picked or dropped at once.
+            if (changeEvent.FileCount > 10)
+            {
+                ToastService.ShowWarning("No more than 10 files can be selected at once");
+                return;
+            }
             var loadedFiles = changeEvent.GetMultipleFiles(10).ToList();
             // Oversized files are split off rather than rejecting the whole batch. With three
             // files of 1 MB, 4 MB and 5 MB, only the 1 MB file is attached, and the warning reads
