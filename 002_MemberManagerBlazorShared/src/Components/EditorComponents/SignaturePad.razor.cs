@@ -93,8 +93,13 @@ public class SignaturePad : ComponentBase, IAsyncDisposable
         builder.CloseComponent();
     }
 
-    protected override async Task OnInitializedAsync()
+    protected override async Task OnAfterRenderAsync(bool firstRender)
     {
+        if (!firstRender)
+        {
+            return;
+        }
+
         // The canvas is bound first, and then the bytes callback is set. Signature data raised
         // after this point is forwarded to the parent.
         await CanvasSignaturePadUtils.BindToCanvasAsync(canvasId);
