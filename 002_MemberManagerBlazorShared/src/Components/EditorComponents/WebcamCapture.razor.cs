@@ -75,12 +75,17 @@ public class WebcamCapture : ComponentBase, IAsyncDisposable
         builder.CloseComponent();
     }
 
-    protected override async Task OnInitializedAsync()
+    protected override void OnInitialized()
     {
         // The handler is assigned before the video starts, so no capture can arrive without a
         // handler.
         WebcamUtils.OnPictureCaptured = HandlePictureCapturedAsync;
-        await WebcamUtils.StartVideoAsync(videoId.ToString());
+    }
+
+    protected override async Task OnAfterRenderAsync(bool firstRender)
+    {
+        if (firstRender)
+            await WebcamUtils.StartVideoAsync(videoId.ToString());
     }
 
     private async Task HandlePictureCapturedAsync(byte[] imageBytes)
