@@ -146,6 +146,11 @@ namespace MemberManager.Blazor.Shared.Components
         /// <param name="searchResult">The selected result</param>
         private async Task RaiseResultSelectedAsync(GlobalSearchResult searchResult)
         {
+            // Clearing the box sets the value to null, which is not a selection.
+            if (searchResult == null)
+            {
+                return;
+            }
             // The parent is notified first and the box is cleared only after that callback has
             // finished.
             await OnResultSelected.InvokeAsync(searchResult);
