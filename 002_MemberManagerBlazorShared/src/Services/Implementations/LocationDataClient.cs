@@ -45,8 +45,8 @@ public class LocationDataClient : ServerApiClientBase, ILocationDataClient
 
     public async Task<GeocodingResponse> GetAddressLocationAsync(string address)
     {
-        // The address is placed into the query string as given, without escaping.
-        return await GetAsync<GeocodingResponse>($"{this.baseUrl}/geocode-address?address={address}");
+        // The address is escaped before being placed into the query string.
+        return await GetAsync<GeocodingResponse>($"{this.baseUrl}/geocode-address?address={Uri.EscapeDataString(address)}");
     }
 
     public async Task<List<AddressDto>> QueryForAddressAsync(AddressDto address)
@@ -66,7 +66,7 @@ public class LocationDataClient : ServerApiClientBase, ILocationDataClient
 
     public async Task<List<AddressDto>> QueryForAddressAsync(string address)
     {
-        var addressLookupResponse = await GetAsync<GeocodingResponse>($"{this.baseUrl}/geocode-address?address={address}");
+        var addressLookupResponse = await GetAsync<GeocodingResponse>($"{this.baseUrl}/geocode-address?address={Uri.EscapeDataString(address)}");
 
         if (addressLookupResponse.IsEmptyResults)
             return new List<AddressDto>();
@@ -82,7 +82,7 @@ public class LocationDataClient : ServerApiClientBase, ILocationDataClient
     {
         // GetByteArrayAsync throws on a non-success status, so this overload never returns null
         // despite its nullable return type.
-        byte[] imageBytes = await HttpClient.GetByteArrayAsync($"{this.baseUrl}/address-map?address={address}");
+        byte[] imageBytes = await HttpClient.GetByteArrayAsync($"{this.baseUrl}/address-map?address={Uri.EscapeDataString(address)}");
         return imageBytes;
     }
 
