@@ -40,8 +40,9 @@ public class ApprenticeFileQueryModel : QueryModelBase
 
     public override void Reset()
     {
-        // This only ensures the list is not null; the ids it already holds are left in place.
+        // This ensures the list is not null and holds no ids.
         ApprenticeFileIds ??= new List<Guid>();
+        ApprenticeFileIds.Clear();
 
         PersonId                      = null;
         ApprenticeFileNumber          = null;
