@@ -68,8 +68,8 @@ public class TransactionBatchQueryModel : QueryModelBase
         ReferenceNumber = null;
         FirstName = null;
         LastName = null;
-        // Set to true, not false, so IsEmpty reads false right after Reset.
-        IncludeEmptyBatches = true;
+        // Set to false so IsEmpty reads true right after Reset.
+        IncludeEmptyBatches = false;
         IncomingBatchesOnly = false;
         OutgoingBatchesOnly = false;
     }
