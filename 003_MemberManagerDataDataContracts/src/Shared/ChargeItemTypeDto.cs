@@ -148,10 +148,10 @@ public class ChargeItemTypeDto : AuditInformationDtoBase, ILookupDto
 	/// </remarks>
 	public void RecalculateUnitCost()
 	{
-		// Below two breakdowns the stored UnitCost and GeneralLedgerCode are kept as entered. This
-		// check counts all breakdowns, active or not, whereas IsUnitCostRequired and
-		// IsGeneralLedgerRequired count only active ones.
-		if (Breakdowns?.Any() != true || Breakdowns.Count < MinimumBreakdownCount)
+		// Below two active breakdowns the stored UnitCost and GeneralLedgerCode are kept as entered.
+		// This check counts only active breakdowns, as do IsUnitCostRequired and
+		// IsGeneralLedgerRequired.
+		if (Breakdowns?.Any() != true || ActiveBreakdownCount < MinimumBreakdownCount)
 			return;
 
 		// User amount input is switched off only when at least one breakdown is active; with all
