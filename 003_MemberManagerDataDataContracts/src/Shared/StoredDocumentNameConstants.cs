@@ -107,6 +107,8 @@ public static class StoredDocumentNameConstants
             RedSeal,
             RegistrationDocument,
             WithdrawalDocument,
+            CourseResultsDocument,
+            BookAllowanceDocument,
             PersonWorkRelatedSuspensionSuspensionDocument,
             PersonWorkRelatedSuspensionAdditionalDocument,
             PersonTransferOutNoticeOfTransferLetter,
