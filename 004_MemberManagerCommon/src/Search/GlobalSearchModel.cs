@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using MemberManager.Common.Extensions;
 using Newtonsoft.Json;
 
@@ -54,9 +55,11 @@ namespace MemberManager.Common.Search
                 }
 
                 string justDigits = SearchTerm.ToDigitsOnly();
-                // A digit string longer than the long range, such as twenty nines, makes
-                // long.Parse throw an OverflowException.
-                return long.Parse(justDigits);
+                // A digit string longer than the long range, such as twenty nines, cannot be
+                // parsed as a long and yields null.
+                return long.TryParse(justDigits, NumberStyles.None, CultureInfo.InvariantCulture, out long number)
+                    ? number
+                    : null;
             }
         }
     }
