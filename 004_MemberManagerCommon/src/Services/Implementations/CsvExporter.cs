@@ -30,6 +30,7 @@ namespace MemberManager.Common.Services.Implementations
 
             // The writer buffers its output, so it must be flushed before the stream is copied, or
             // the tail of the file would be missing.
+            await csv.FlushAsync();
             await writer.FlushAsync();
             return stream.ToArray();
         }
