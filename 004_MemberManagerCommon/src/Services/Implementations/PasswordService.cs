@@ -165,8 +165,10 @@ namespace MemberManager.Common.Services.Implementations
             PasswordStrength passwordStrength = PasswordStrength.NonExistent;
 
             // Keeps generating until the candidate scores at least Strong, so an unlucky draw
-            // simply triggers another attempt.
-            while (passwordStrength < PasswordStrength.Strong)
+            // simply triggers another attempt. When at most one alphanumeric character remains,
+            // Strong cannot be reached, so the first candidate is returned.
+            while (returnPassword == null ||
+                   (passwordStrength < PasswordStrength.Strong && numberOfNonAlphanumericCharacters < length - 1))
             {
                 byte[] data = new byte[length];
                 // Gen a random string of alphanumeric characters
