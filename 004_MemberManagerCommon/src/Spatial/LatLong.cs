@@ -31,9 +31,9 @@ namespace MemberManager.Common.Spatial
         /// </summary>
         public override string ToString() => $"{Latitude} {((Latitude >= 0d) ? "N" : "S")}, {Longitude} {((Longitude <= 0d) ? "W" : "E")}";
         /// <summary>
-        /// Latitude comes first with no space, e.g. "53.5,-113.5"; numbers follow the current
+        /// Latitude comes first with no space, e.g. "53.5,-113.5"; numbers use the invariant
         /// culture's format.
         /// </summary>
-        public string ToGoogleLocationString() => $"{Latitude},{Longitude}";
+        public string ToGoogleLocationString() => FormattableString.Invariant($"{Latitude},{Longitude}");
     }
 }
