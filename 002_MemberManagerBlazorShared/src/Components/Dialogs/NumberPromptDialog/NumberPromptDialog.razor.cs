@@ -1,6 +1,6 @@
 using MudBlazor;
 
-namespace MemberManager.Blazor.Shared.Components.Dialogs.NumberPromptDialog
+namespace MemberManager.Blazor.Shared.Components.Dialogs
 {
     /// <summary>
     /// NumberPromptDialog.razor code behind

@@ -2,7 +2,7 @@
 #pragma warning disable S2696
 #pragma warning disable S1121
 
-using MemberManager.Blazor.Shared.Components.Dialogs.StringPromptDialog;
+using MemberManager.Blazor.Shared.Components.Dialogs;
 using MemberManager.Blazor.Shared.Components.EditorComponents.Maps.MapEditor;
 using MemberManager.Blazor.Shared.Services;
 using MemberManager.Common.Constants;
@@ -10,7 +10,7 @@ using MemberManager.Data.DataContracts;
 using MudBlazor;
 using System.ComponentModel;
 
-namespace MemberManager.Blazor.Shared.Components.EditorComponents.AddressEditor
+namespace MemberManager.Blazor.Shared.Components.EditorComponents
 {
     /// <summary>
     /// AddressEditor.razor code behind
