@@ -7,7 +7,7 @@ using MemberManager.Data.DataContracts.Person;
 namespace MemberManager.Tests.Common;
 
 /// <summary>
-/// The validation attributes of 004 as the DTOs of 003 and 004 use them.
+/// The validation attributes of MemberManager.Common as the DTOs of DataContracts and Common use them.
 /// </summary>
 public class ValidationRuleTests
 {
