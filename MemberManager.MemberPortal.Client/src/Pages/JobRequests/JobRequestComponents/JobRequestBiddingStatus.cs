@@ -99,12 +99,7 @@ public class JobRequestBiddingStatus : MemberPortalComponentBase
                     {
                         // Three states: true shows open, false shows closed, and null (status not
                         // yet loaded or returned as null) shows the checking message.
-                        bool? isBiddingWindowOpen = jobRequestBiddingStatus?.IsBiddingWindowOpen;
-                        bool b = true;
-
-                        // Non-short-circuit & is fine here since both operands are side-effect
-                        // free; this is equivalent to isBiddingWindowOpen == true.
-                        if (isBiddingWindowOpen.GetValueOrDefault() == b & isBiddingWindowOpen.HasValue)
+                        if (jobRequestBiddingStatus?.IsBiddingWindowOpen == true)
                         {
                             __builder4.OpenComponent<MudAlert>(16);
                             __builder4.AddComponentParameter(17, "Severity", MudBlazor.Severity.Success);
@@ -119,12 +114,8 @@ public class JobRequestBiddingStatus : MemberPortalComponentBase
                         }
                         else
                         {
-                            bool? isBiddingWindowOpen2 = jobRequestBiddingStatus?.IsBiddingWindowOpen;
-                            bool b2 = false;
-
-                            // Equivalent to isBiddingWindowOpen2 == false; null falls through to
-                            // the checking branch.
-                            if (isBiddingWindowOpen2.GetValueOrDefault() == b2 & isBiddingWindowOpen2.HasValue)
+                            // Null falls through to the checking branch.
+                            if (jobRequestBiddingStatus?.IsBiddingWindowOpen == false)
                             {
                                 __builder4.OpenComponent<MudAlert>(22);
                                 __builder4.AddComponentParameter(23, "Severity", MudBlazor.Severity.Error);
