@@ -22,43 +22,30 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
             __builder.OpenComponent<global::MudBlazor.MudGrid>(0);
             __builder.AddAttribute(1, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.OpenComponent<global::MudBlazor.MudItem>(2);
-                __builder2.AddComponentParameter(3, "xs", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(12
-                ));
+                __builder2.AddComponentParameter(3, "xs", 12);
                 __builder2.AddAttribute(4, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<global::MudBlazor.MudDataGrid<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>(5);
-                    __builder3.AddComponentParameter(6, "Items", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.IEnumerable<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>(documents
-                    ));
-                    __builder3.AddComponentParameter(7, "Dense", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                    ));
-                    __builder3.AddComponentParameter(8, "HorizontalScrollbar", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false
-                    ));
-                    __builder3.AddComponentParameter(9, "Hover", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false
-                    ));
-                    __builder3.AddComponentParameter(10, "Striped", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false
-                    ));
-                    __builder3.AddComponentParameter(11, "Bordered", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false
-                    ));
-                    __builder3.AddComponentParameter(12, "Loading", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(IsLoading
-                    ));
-                    __builder3.AddComponentParameter(13, "Elevation", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(6
-                    ));
-                    __builder3.AddComponentParameter(14, "Filterable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false
-                    ));
-                    __builder3.AddComponentParameter(15, "FixedHeader", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                    ));
+                    __builder3.AddComponentParameter(6, "Items", documents);
+                    __builder3.AddComponentParameter(7, "Dense", true);
+                    __builder3.AddComponentParameter(8, "HorizontalScrollbar", false);
+                    __builder3.AddComponentParameter(9, "Hover", false);
+                    __builder3.AddComponentParameter(10, "Striped", false);
+                    __builder3.AddComponentParameter(11, "Bordered", false);
+                    __builder3.AddComponentParameter(12, "Loading", IsLoading);
+                    __builder3.AddComponentParameter(13, "Elevation", 6);
+                    __builder3.AddComponentParameter(14, "Filterable", false);
+                    __builder3.AddComponentParameter(15, "FixedHeader", true);
                     // The fixed header keeps column titles visible while the body scrolls. This
                     // height reserves 210px of the viewport for the page chrome above and below
                     // the grid. If that chrome changes height, update the offset or the page gets
                     // a second scrollbar.
                     __builder3.AddComponentParameter(16, "Height", "calc(100vh - 210px)"
                     );
-                    __builder3.AddComponentParameter(17, "Groupable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                    ));
+                    __builder3.AddComponentParameter(17, "Groupable", true);
                     // Every category group starts open, so members see all documents without
                     // clicking. Setting this to false would hide every row until a group is
                     // expanded.
-                    __builder3.AddComponentParameter(18, "GroupExpanded", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                    ));
+                    __builder3.AddComponentParameter(18, "GroupExpanded", true);
                     // While IsLoading is true the grid shows this placeholder instead of rows.
                     // This keeps the "No documents" message from flashing before the data arrives.
                     __builder3.AddAttribute(19, "LoadingContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder4) => {
@@ -85,8 +72,7 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                         );
                         __builder4.AddComponentParameter(28, "Property", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Linq.Expressions.Expression<System.Func<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto, string>>>(x => x.DocumentDescription
                         ));
-                        __builder4.AddComponentParameter(29, "Grouping", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                        ));
+                        __builder4.AddComponentParameter(29, "Grouping", true);
                         // Rows are grouped by category id rather than by name, so two categories
                         // sharing a name still form separate groups. The key is boxed as object
                         // here, which is why the template casts it back to int?.
@@ -128,10 +114,8 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                         ));
                         // File type and size opt out of sorting and grouping. Only description
                         // (via category) and last-updated can reorder the grid.
-                        __builder4.AddComponentParameter(48, "Sortable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
-                        __builder4.AddComponentParameter(49, "Groupable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
+                        __builder4.AddComponentParameter(48, "Sortable", false);
+                        __builder4.AddComponentParameter(49, "Groupable", false);
                         __builder4.CloseComponent();
                         __builder4.AddMarkupContent(50, "\r\n                ");
                         __builder4.OpenComponent<global::MudBlazor.PropertyColumn<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto, long>>(51);
@@ -141,10 +125,8 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                         // file displays as 2048.
                         __builder4.AddComponentParameter(53, "Property", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Linq.Expressions.Expression<System.Func<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto, long>>>(x => x.DocumentSizeInBytes
                         ));
-                        __builder4.AddComponentParameter(54, "Sortable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
-                        __builder4.AddComponentParameter(55, "Groupable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
+                        __builder4.AddComponentParameter(54, "Sortable", false);
+                        __builder4.AddComponentParameter(55, "Groupable", false);
                         __builder4.CloseComponent();
                         __builder4.AddMarkupContent(56, "\r\n                ");
                         __builder4.OpenComponent<global::MudBlazor.TemplateColumn<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>(57);
@@ -156,19 +138,16 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                         // would bunch every never-updated document together.
                         __builder4.AddComponentParameter(59, "SortBy", (System.Func<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto, object>)(x => x.UpdatedOn ?? x.CreatedOn
                         ));
-                        __builder4.AddComponentParameter(60, "Groupable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
+                        __builder4.AddComponentParameter(60, "Groupable", false);
                         __builder4.AddAttribute(61, "CellTemplate", (Microsoft.AspNetCore.Components.RenderFragment<global::MudBlazor.CellContext<MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>)((context) => (__builder5) => {
                             __builder5.OpenComponent<global::MemberManager.Blazor.Shared.Components.DisplayComponents.NullableTextDisplay>(62);
                             // NullableTextDisplay shows NullText when Text is null. So a document
                             // with no UpdatedOn displays its CreatedOn instead, in the same
                             // short-month format with no leading zero on the day.
-                            __builder5.AddComponentParameter(63, "Text", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(context.Item.UpdatedOn?.ToString("MMM d, yyyy")
-                            ));
+                            __builder5.AddComponentParameter(63, "Text", context.Item.UpdatedOn?.ToString("MMM d, yyyy"));
                             // CreatedOn is formatted unconditionally, so it is expected to be
                             // non-null on every document.
-                            __builder5.AddComponentParameter(64, "NullText", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(context.Item.CreatedOn.ToString("MMM d, yyyy")
-                            ));
+                            __builder5.AddComponentParameter(64, "NullText", context.Item.CreatedOn.ToString("MMM d, yyyy"));
                             __builder5.CloseComponent();
                         }
                         ));
@@ -177,25 +156,19 @@ namespace MemberManager.MemberPortal.Client.Pages.Documents
                         // The download column has no title, and sorting and grouping are off,
                         // because its cells hold only a button.
                         __builder4.OpenComponent<global::MudBlazor.TemplateColumn<global::MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>(66);
-                        __builder4.AddComponentParameter(67, "Sortable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
-                        __builder4.AddComponentParameter(68, "Groupable", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Nullable<bool>>(false
-                        ));
+                        __builder4.AddComponentParameter(67, "Sortable", false);
+                        __builder4.AddComponentParameter(68, "Groupable", false);
                         __builder4.AddAttribute(69, "CellTemplate", (Microsoft.AspNetCore.Components.RenderFragment<global::MudBlazor.CellContext<MemberManager.Data.DataContracts.CMS.MemberPortalDocumentDto>>)((context) => (__builder5) => {
                             __builder5.OpenComponent<global::MudBlazor.MudButton>(70);
                             // The button is a plain link to the stored file URL, with no click
                             // handler. When StorageProviderUrl is null the button renders without
                             // a target.
-                            __builder5.AddComponentParameter(71, "Href", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(context.Item.StorageProviderUrl
-                            ));
-                            __builder5.AddComponentParameter(72, "Variant", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::MudBlazor.Variant>(global::MudBlazor.Variant.Filled
-                            ));
-                            __builder5.AddComponentParameter(73, "Color", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::MudBlazor.Color>(global::MudBlazor.Color.Secondary
-                            ));
+                            __builder5.AddComponentParameter(71, "Href", context.Item.StorageProviderUrl);
+                            __builder5.AddComponentParameter(72, "Variant", global::MudBlazor.Variant.Filled);
+                            __builder5.AddComponentParameter(73, "Color", global::MudBlazor.Color.Secondary);
                             // Full width makes the button fill its narrow fixed-width column, so
                             // the buttons line up across rows.
-                            __builder5.AddComponentParameter(74, "FullWidth", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true
-                            ));
+                            __builder5.AddComponentParameter(74, "FullWidth", true);
                             __builder5.AddAttribute(75, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder6) => {
                                 __builder6.AddMarkupContent(76, "\r\n                            Download\r\n                        ");
                             }
