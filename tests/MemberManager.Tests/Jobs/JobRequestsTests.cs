@@ -136,7 +136,8 @@ public class JobRequestsTests : IClassFixture<ServerApiFactory>
 
         foreach (var selection in selections.Select(selection => selection.Split('=')))
         {
-            var select = app.FindComponents<MudSelect<string>>().Single(select => select.Instance.Label == selection[0]);
+            IRenderedComponent<MudSelect<string>> select = null!;
+            app.WaitForAssertion(() => select = app.FindComponents<MudSelect<string>>().Single(candidate => candidate.Instance.Label == selection[0]), Loading);
             await app.InvokeAsync(() => select.Instance.ValueChanged.InvokeAsync(selection[1] == "" ? null : selection[1]));
         }
 
