@@ -26,6 +26,14 @@ public partial class JobRequests : MemberPortalComponentBase
             return;
         }
 
+        // A confirmation in progress keeps its saved selection; otherwise every visit starts with
+        // a fresh, empty page state. It is set before the first await, because the views below
+        // render then and use it.
+        if (AppState.JobsAvailablePageState == null || !AppState.JobsAvailablePageState.IsConfirmingSelectedJobRequests)
+        {
+            AppState.JobsAvailablePageState = new JobsAvailablePageStateModel();
+        }
+
         // Placeholder title until the bidding status arrives.
         AppState.PageTitle = "Loading...";
 
@@ -41,13 +49,6 @@ public partial class JobRequests : MemberPortalComponentBase
         SetBreadcrumbs(
             new MudBlazor.BreadcrumbItem("Jobs Available", null, true)
             );
-
-        // A confirmation in progress keeps its saved selection; otherwise every visit starts with
-        // a fresh, empty page state.
-        if (AppState.JobsAvailablePageState == null || !AppState.JobsAvailablePageState.IsConfirmingSelectedJobRequests)
-        {
-            AppState.JobsAvailablePageState = new JobsAvailablePageStateModel();
-        }
 
         SetInitialLoadComplete();
     }
