@@ -151,6 +151,7 @@ namespace MemberManager.Blazor.Shared.Components
             {
                 return;
             }
+
             // The parent is notified first and the box is cleared only after that callback has
             // finished.
             await OnResultSelected.InvokeAsync(searchResult);

@@ -111,7 +111,8 @@ public class PersonEmploymentHistoryListItem
             // An open dispatch, one with no termination effective date, is counted up to today on
             // the local clock.
             var today = DateOnly.FromDateTime(DateTime.Now);
-            // A missing start date, or one after the end date, returns 0 rather than a negative count.
+            // A missing start date, or one after the end date, returns 0 rather than a negative
+            // count.
             if (StartDate == null || StartDate > TerminationEffectiveDate.GetValueOrDefault(today))
             {
                 return 0;
