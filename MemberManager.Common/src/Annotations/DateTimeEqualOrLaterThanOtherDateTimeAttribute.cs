@@ -17,8 +17,8 @@ public class DateTimeEqualOrLaterThanOtherDateTimeAttribute : ValidationAttribut
     }
 
     /// <summary>
-    /// Defaults to true, which lets a null value pass. When false, a null value reaches the type
-    /// check below and throws, because a null has no type in the list.
+    /// Defaults to true, which lets a null value pass. When false, a null value is a validation
+    /// error.
     /// </summary>
     public bool TreatNullValueAsValid { get; set; } = true;
     public string OtherProperty { get; }
@@ -70,6 +70,11 @@ public class DateTimeEqualOrLaterThanOtherDateTimeAttribute : ValidationAttribut
         if (otherProperty.GetCustomAttribute(typeof(DisplayAttribute)) is DisplayAttribute displayAttributeFromOtherProperty)
         {
             otherPropertyDisplayAttributeNamePropertyValue = displayAttributeFromOtherProperty.Name;
+        }
+
+        if (value is null)
+        {
+            return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), [validationContext.MemberName]);
         }
 
         List<Type> validDateTypes = [typeof(DateTime), typeof(DateTime?), typeof(DateTimeOffset), typeof(DateTimeOffset?), typeof(DateOnly), typeof(DateOnly?)];

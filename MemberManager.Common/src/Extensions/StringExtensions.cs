@@ -163,13 +163,13 @@ public static class StringExtensions
     {
         try
         {
-            // A null argument makes MailAddress throw ArgumentNullException, which is not caught
-            // here, and an empty string throws ArgumentException.
+            // A null argument makes MailAddress throw ArgumentNullException, and an empty string
+            // throws ArgumentException; both count as not valid.
             _ = new MailAddress(emailAddress);
 
             return true;
         }
-        catch (FormatException)
+        catch (Exception exception) when (exception is FormatException or ArgumentException)
         {
             return false;
         }

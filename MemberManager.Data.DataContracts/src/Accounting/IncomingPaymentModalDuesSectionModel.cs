@@ -38,12 +38,12 @@ namespace MemberManager.Data.DataContracts.Accounting
         }
 
         /// <summary>
-        /// Only the count limit is checked here; the custom amount limit does not enable this
-        /// section.
+        /// Disabled only when both the count limit and the custom amount limit are null or zero.
         /// </summary>
         public bool IsDeathAssessmentPaymentDisabled
         {
-            get => MaximumDeathAssessmentsCountAllowed == null || MaximumDeathAssessmentsCountAllowed == 0;
+            get => (MaximumDeathAssessmentsCountAllowed == null || MaximumDeathAssessmentsCountAllowed == 0) && (
+                MaximumCustomDeathAssessmentAmountAllowed == null || MaximumCustomDeathAssessmentAmountAllowed == 0);
         }
 
         public bool HasUnionDuesCustomValue => this.UnionDuesAmount.HasValue;

@@ -137,7 +137,7 @@ public partial class MainLayout : LayoutComponentBase, IDisposable
                     catch (ServerApiException ex)
                     {
                         // If user is unauthorized, redirect to the account-disabled page
-                        if (ex.ErrorResponse.Status == HttpStatusCode.Unauthorized)
+                        if (ex.ErrorResponse?.Status == HttpStatusCode.Unauthorized)
                             NavigationManager.NavigateTo("account-disabled");
                         else
                             throw;
@@ -160,13 +160,20 @@ public partial class MainLayout : LayoutComponentBase, IDisposable
     }
 
     /// <summary>
-    /// Async void because the event expects a void handler; exceptions thrown here are not caught
-    /// by the error boundary.
+    /// Async void because the event expects a void handler. Nothing awaits it, so exceptions thrown
+    /// here are dispatched to an enclosing error boundary, or else to the renderer.
     /// </summary>
     private async void AuthenticationStateProvider_AuthenticationStateChanged(Task<AuthenticationState> task)
     {
-        var authenticationState = await task;
-        await HandleAuthenticationStateAsync(authenticationState);
+        try
+        {
+            var authenticationState = await task;
+            await HandleAuthenticationStateAsync(authenticationState);
+        }
+        catch (Exception exception)
+        {
+            await DispatchExceptionAsync(exception);
+        }
     }
 
     #endregion

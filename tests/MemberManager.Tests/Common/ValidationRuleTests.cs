@@ -1,5 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using MemberManager.Common;
+using MemberManager.Common.Annotations;
+using MemberManager.Common.Extensions;
 using MemberManager.Data.DataContracts.Dispatch;
 using MemberManager.Data.DataContracts.OEP;
 using MemberManager.Data.DataContracts.Person;
@@ -121,6 +123,32 @@ public class ValidationRuleTests
         {
             Assert.Equal("The Application Received field must be the same or later than Application Sent to Member.", Assert.Single(errors).ErrorMessage);
         }
+    }
+
+    private sealed class Shift
+    {
+        public DateTime? Start { get; set; }
+
+        [DateTimeEqualOrLaterThanOtherDateTime(nameof(Start), TreatNullValueAsValid = false)]
+        public DateTime? End { get; set; }
+    }
+
+    [Fact]
+    public void DateTimeEqualOrLaterThan_AMissingValueThatMayNotBeNullIsAValidationError()
+    {
+        var shift = new Shift { Start = new DateTime(2024, 3, 10, 7, 0, 0) };
+
+        Assert.Equal("The End field must be the same or later than Start.", Assert.Single(Validate(shift)).ErrorMessage);
+    }
+
+    [Theory]
+    [InlineData("member@example.com", true)]
+    [InlineData("member.example.com", false)]
+    [InlineData("", false)]
+    [InlineData(null, false)]
+    public void IsValidEmailAddress_AMissingOrMalformedAddressIsNotValid(string? emailAddress, bool valid)
+    {
+        Assert.Equal(valid, emailAddress!.IsValidEmailAddress());
     }
 
     [Theory]

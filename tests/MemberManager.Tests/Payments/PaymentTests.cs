@@ -1,5 +1,6 @@
 using AngleSharp.Dom;
 using Bunit;
+using MemberManager.Data.DataContracts.Accounting;
 using MemberManager.MemberPortal.Client;
 using MemberManager.Tests.Support;
 
@@ -145,5 +146,22 @@ public class PaymentTests
         Assert.Equal(path, portal.CurrentPath);
         Assert.Equal(duesCredits, fees.DuesCreditDeposits - fees.DuesCreditWithdrawals);
         Assert.Equal(deathAssessmentCredits, fees.DeathAssessmentCreditDeposits - fees.DeathAssessmentCreditWithdrawals);
+    }
+
+    [Theory]
+    [InlineData(0L, 0d, true, true)]
+    [InlineData(0L, 120d, false, false)]
+    [InlineData(3L, 0d, false, false)]
+    public void ADuesSectionIsDisabledOnlyWhenNeitherACountNorACustomAmountMayBePaid(long countAllowed, double amountAllowed, bool unionDuesDisabled, bool deathAssessmentsDisabled)
+    {
+        var model = new IncomingPaymentModalDuesSectionModel
+        {
+            MaximumUnionDuesCountAllowed = countAllowed,
+            MaximumCustomUnionDuesAmountAllowed = (decimal)amountAllowed,
+            MaximumDeathAssessmentsCountAllowed = countAllowed,
+            MaximumCustomDeathAssessmentAmountAllowed = (decimal)amountAllowed,
+        };
+
+        Assert.Equal((unionDuesDisabled, deathAssessmentsDisabled), (model.IsUnionDuesPaymentDisabled, model.IsDeathAssessmentPaymentDisabled));
     }
 }

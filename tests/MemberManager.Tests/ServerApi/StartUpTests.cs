@@ -1,8 +1,13 @@
+using System.Net;
 using Bunit;
+using Bunit.TestDoubles;
+using MemberManager.Blazor.Shared.Exceptions;
+using MemberManager.Blazor.Shared.Models;
 using MemberManager.MemberPortal.Client.Services.Interfaces;
 using MemberManager.MemberPortal.Client.Shared;
 using MemberManager.Tests.Support;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 
@@ -57,5 +62,31 @@ public class StartUpTests(ServerApiFactory server) : IClassFixture<ServerApiFact
         var app = portal.RenderPage("registration/my-profile");
 
         app.WaitForAssertion(() => Assert.Equal("registration/my-details", portal.CurrentPath));
+    }
+
+    [Fact]
+    public async Task AServerErrorLoadingTheRegistrantAfterSignInIsHandedToTheRendererAsItIs()
+    {
+        await using var portal = new PortalContext(server, email: null);
+        portal.Services.AddHttpClient(MemberManagerClientConstants.HttpClientNames.ServerApi).AddHttpMessageHandler(() => new RegistrantFails());
+        var layout = RenderMainLayout(portal);
+        layout.WaitForAssertion(() => Assert.DoesNotContain("Please wait", layout.Markup));
+
+        var authentication = (BunitAuthenticationStateProvider)portal.Services.GetRequiredService<AuthenticationStateProvider>();
+        await portal.Renderer.Dispatcher.InvokeAsync(() => authentication.TriggerAuthenticationStateChanged("Alex Member"));
+
+        var exception = await portal.Renderer.UnhandledException.WaitAsync(TimeSpan.FromSeconds(10));
+        Assert.Contains("Got InternalServerError back.", Assert.IsType<ServerApiException>(exception).Message);
+    }
+
+    /// <summary>
+    /// Answers the registrant request with a 500 and an empty body, as a failing proxy does.
+    /// </summary>
+    private sealed class RegistrantFails : DelegatingHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            request.RequestUri!.AbsolutePath.EndsWith("/registrant")
+                ? Task.FromResult(new HttpResponseMessage(HttpStatusCode.InternalServerError) { RequestMessage = request })
+                : base.SendAsync(request, cancellationToken);
     }
 }

@@ -253,16 +253,21 @@ public class PersonCourseEditor : MemberPortalComponentBase
 
         // The route parameter decides between create and update. The "add" route never sets
         // PersonCourseId, so it always creates.
-        if(PersonCourseId is null)
+        try
         {
-            await MemberUploadedPersonCourseClient.CreatePersonCourseAsync(model);
+            if(PersonCourseId is null)
+            {
+                await MemberUploadedPersonCourseClient.CreatePersonCourseAsync(model);
+            }
+            else
+            {
+                await MemberUploadedPersonCourseClient.UpdatePersonCourseAsync(model);
+            }
         }
-        else
+        finally
         {
-            await MemberUploadedPersonCourseClient.UpdatePersonCourseAsync(model);
+            SetLoadingInactive();
         }
-
-        SetLoadingInactive();
 
         ToastService.ShowSuccess("Submitted");
 
